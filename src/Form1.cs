@@ -2407,9 +2407,11 @@ namespace Victory_WP
             {
                 qwe = 8;
             }
+            // The host ends at the first '/' or at a port's ':', as WebBrowser_Navigated compares
+            // it with Url.Host.
             for (int i1 = qwe; i1 < tyu.Length; i1++)
             {
-                if (tyu[i1] != '/')
+                if (tyu[i1] != '/' && tyu[i1] != ':')
                 {
                     ysf += tyu[i1];
                 }
@@ -2447,7 +2449,7 @@ namespace Victory_WP
             }
             for (int i1=qwe;i1 < tyu.Length; i1++)
             {
-                if (tyu[i1] != '/')
+                if (tyu[i1] != '/' && tyu[i1] != ':')
                 {
                     ysf += tyu[i1];
                 }

@@ -234,7 +234,7 @@ namespace Victory_WP
         /// Writes every row back to dl.lib in the nine-line layout funOpen reads. Size, speed and
         /// elapsed time come from the arrays as plain numbers so they parse again on load.
         /// </summary>
-        private void Form4_FormClosed(object sender, FormClosedEventArgs e)
+        private void funSave()
         {
             int i=0;
             FileStream fs;
@@ -278,7 +278,18 @@ namespace Victory_WP
             catch{
                 
             }
-            
+        }
+
+        /// <summary>
+        /// Saves the rows to dl.lib and the window's position to tf.lib.
+        /// </summary>
+        private void Form4_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            int i=0;
+            FileStream fs;
+            StreamWriter sw;
+            funSave();
+
             // Rewrites tf.lib with its 32 lines kept and only slots 13 and 14 replaced by the
             // current position.
             try{
@@ -551,8 +562,8 @@ namespace Victory_WP
         }
 
         /// <summary>
-        /// Removes the row under the mouse and shifts later entries in the six numeric arrays up
-        /// one index, so they stay aligned with the list view after Remove.
+        /// Removes the row under the mouse and shifts later entries in the per-row arrays up one
+        /// index, so they stay aligned with the list view after Remove.
         /// </summary>
         private void deleteTheBookmarkToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -562,45 +573,30 @@ namespace Victory_WP
                 int i = clm;
                 map[i] = 0;
 
-                int[] mtic1 = new int[col] ;
-                int[] mraz1 = new int[col] ;
-                double[] mspeed1 = new double[col] ;
-                double[] mvalue1 = new double[col] ;
-                int[] mf1 = new int[col] ;
-                int[] map1 = new int[col] ;
-
-                mtic1 = mtic;
-                mraz1 = mraz;
-                mspeed1 = mspeed;
-                mvalue1 = mvalue;
-                mf1 = mf;
-                map1 = map;
-
-                // The new arrays hold exactly col - 1 rows.
-                mtic = new int[col - 1] ;
-                mraz = new int[col - 1] ;
-                mspeed = new double[col - 1] ;
-                mvalue = new double[col - 1] ;
-                mf = new int[col - 1] ;
-                map = new int[col - 1] ;
-
-
-                int q = 0;
-                for (int j = 0; j < col; j++)
+                // A worker keeps the row index it started with, so the running rows from this one
+                // on are stopped as closing the window does; timer2 restarts them at their new
+                // index.
+                for (int j = i; j < col; j++)
                 {
-                    if (j == i)
+                    if (map[j] != 1)
                         continue;
-                    mtic[q] = mtic1[j];
-                    mraz[q] = mraz1[j];
-                    mspeed[q] = mspeed1[j];
-                    mvalue[q] = mvalue1[j];
-                    mf[q] = mf1[j];
-                    map[q] = map1[j];
-                    q++;
+                    map[j] = 0;
+                    System.Threading.Thread.Sleep(100);
+                    try { mfs[j].Close(); rStream[j].Close(); wrp[j].Close(); }
+                    catch { }
+                    mz[j] = 0;
                 }
+
+                // Later rows move up one index in every per-row array, so each keeps its own file,
+                // URL and state. The arrays keep their full size for rows added afterwards.
+                Array[] rows = { mtic, mraz, mspeed, mvalue, mf, map, fileName, fileURL, wrp, rStream, mfs, mz, httpWRQ };
+                foreach (Array row in rows)
+                    Array.Copy(row, i + 1, row, i, col - i - 1);
 
                 listView1.Items[i].Remove();
                 col--;
+                // dl.lib follows, so FormAddDown finds a new record after the col remaining ones.
+                funSave();
             }
             catch{
                 this.Close();

@@ -1,0 +1,160 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Victory_WP
+{
+    public class Form2 : Form
+    {
+        private ListBox listBox1;
+        private TextBox textBox1;
+        private Button button1;
+        private Button button2;
+        private Button button3;
+        /// <summary>
+        /// Set by Go or a double-click to the chosen address. It stays "" when the window is closed
+        /// otherwise.
+        /// </summary>
+        public string dwstr = "";
+        /// <summary>
+        /// lbp.lib as pairs of lines, a title then its URL. Pair k is listBox1's item k.
+        /// </summary>
+        private List<string> str = new List<string>();
+        private IContainer components = null;
+
+        public Form2()
+        {
+            this.InitializeComponent();
+        }
+
+        private void Form2_Load(object sender, EventArgs e)
+        {
+            this.str = LibFile.Read("lbp.lib") ?? new List<string>();
+            this.funList();
+        }
+
+        /// <summary>
+        /// Shows the titles. A last line with no URL after it is not shown.
+        /// </summary>
+        private void funList()
+        {
+            this.listBox1.Items.Clear();
+            for (int index = 0; index + 1 < this.str.Count; index += 2)
+                this.listBox1.Items.Add(this.str[index]);
+            this.textBox1.Text = "";
+        }
+
+        /// <summary>
+        /// Every change is written to lbp.lib at once, which Form1 reads back after closing.
+        /// </summary>
+        private void funSave()
+        {
+            LibFile.Write("lbp.lib", this.str);
+            this.funList();
+        }
+
+        private void listBox1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.listBox1.SelectedIndex >= 0)
+                this.textBox1.Text = this.str[this.listBox1.SelectedIndex * 2 + 1];
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                // The owner's current page; an empty address adds nothing.
+                Form1 owner = (Form1)this.Owner;
+                if (owner.urlstr == "")
+                    return;
+                this.str.Add(owner.namestr);
+                this.str.Add(owner.urlstr);
+                this.funSave();
+            }
+            catch
+            {
+            }
+        }
+
+        private void button2_Click(object sender, EventArgs e)
+        {
+            if (this.listBox1.SelectedIndex < 0)
+                return;
+            this.str.RemoveRange(this.listBox1.SelectedIndex * 2, 2);
+            this.funSave();
+        }
+
+        private void button3_Click(object sender, EventArgs e)
+        {
+            if (this.listBox1.SelectedIndex < 0)
+                return;
+            this.dwstr = this.str[this.listBox1.SelectedIndex * 2 + 1];
+            this.Close();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && this.components != null)
+                this.components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.listBox1 = new ListBox();
+            this.textBox1 = new TextBox();
+            this.button1 = new Button();
+            this.button2 = new Button();
+            this.button3 = new Button();
+            this.SuspendLayout();
+            this.listBox1.FormattingEnabled = true;
+            this.listBox1.Location = new Point(12, 12);
+            this.listBox1.Name = "listBox1";
+            this.listBox1.Size = new Size(300, 238);
+            this.listBox1.TabIndex = 0;
+            this.listBox1.SelectedIndexChanged += new EventHandler(this.listBox1_SelectedIndexChanged);
+            this.listBox1.DoubleClick += new EventHandler(this.button3_Click);
+            this.textBox1.Location = new Point(12, 258);
+            this.textBox1.Name = "textBox1";
+            this.textBox1.ReadOnly = true;
+            this.textBox1.Size = new Size(300, 20);
+            this.textBox1.TabIndex = 1;
+            this.button1.Location = new Point(322, 12);
+            this.button1.Name = "button1";
+            this.button1.Size = new Size(75, 23);
+            this.button1.TabIndex = 2;
+            this.button1.Text = "Add";
+            this.button1.Click += new EventHandler(this.button1_Click);
+            this.button2.Location = new Point(322, 41);
+            this.button2.Name = "button2";
+            this.button2.Size = new Size(75, 23);
+            this.button2.TabIndex = 3;
+            this.button2.Text = "Delete";
+            this.button2.Click += new EventHandler(this.button2_Click);
+            this.button3.Location = new Point(322, 70);
+            this.button3.Name = "button3";
+            this.button3.Size = new Size(75, 23);
+            this.button3.TabIndex = 4;
+            this.button3.Text = "Go";
+            this.button3.Click += new EventHandler(this.button3_Click);
+            this.AutoScaleDimensions = new SizeF(6f, 13f);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.BackColor = Color.FromArgb(122, 150, 223);
+            this.ClientSize = new Size(409, 290);
+            this.Controls.Add((Control)this.button3);
+            this.Controls.Add((Control)this.button2);
+            this.Controls.Add((Control)this.button1);
+            this.Controls.Add((Control)this.textBox1);
+            this.Controls.Add((Control)this.listBox1);
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "Form2";
+            this.Text = "Best Pages";
+            this.Load += new EventHandler(this.Form2_Load);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}

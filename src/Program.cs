@@ -1,0 +1,25 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace Victory_WP
+{
+    /// <summary>
+    /// Work run off the UI thread through BeginInvoke, as Form1.fun1 and Form4.funDownload are.
+    /// </summary>
+    public delegate void AsyncOperationInvoker(AsyncOperation operation);
+
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new Form1());
+        }
+    }
+}

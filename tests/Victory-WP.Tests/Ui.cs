@@ -1,0 +1,173 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Victory_WP.Tests
+{
+    /// <summary>
+    /// Runs a test on a UI thread of its own, with the data files beside the exe as shipped, and
+    /// reaches the forms' private members as their own handlers do.
+    /// </summary>
+    static class Ui
+    {
+        public const string MainKey = "HKEY_CURRENT_USER\\Software\\Microsoft\\Internet Explorer\\Main";
+        static readonly string[] Files = { "lbp.lib", "ml.lib", "wl.lib", "bl.lib", "dl.lib", "tf.lib" };
+        static Exception failure;
+
+        /// <summary>
+        /// Under dotnet test the exe beside which the program keeps its files is the test host.
+        /// </summary>
+        public static string Lib(string name)
+        {
+            return Path.Combine(Application.StartupPath, name);
+        }
+
+        public static void Run(Action body)
+        {
+            string shipped = Path.GetDirectoryName(new Uri(typeof(Form1).Assembly.CodeBase).LocalPath);
+            foreach (string name in Files)
+                File.Delete(Lib(name));
+            File.Copy(Path.Combine(shipped, "dl.lib"), Lib("dl.lib"));
+            File.Copy(Path.Combine(shipped, "tf.lib"), Lib("tf.lib"));
+            failure = null;
+            Thread thread = new Thread(delegate ()
+            {
+                Application.ThreadException += (sender, e) => failure = failure ?? e.Exception;
+                try
+                {
+                    body();
+                }
+                catch (Exception e)
+                {
+                    failure = failure ?? e;
+                }
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    form.Dispose();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            bool ended = thread.Join(90000);
+            foreach (string name in Files)
+                File.Delete(Lib(name));
+            Assert.True(ended, "the test's UI thread did not end");
+            if (failure != null)
+                ExceptionDispatchInfo.Capture(failure).Throw();
+        }
+
+        /// <summary>
+        /// Pumps this thread's messages until done holds; fails after 15 s.
+        /// </summary>
+        public static void Until(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(15);
+            while (!done())
+            {
+                if (failure != null)
+                    ExceptionDispatchInfo.Capture(failure).Throw();
+                Assert.True(DateTime.Now < end, "timed out waiting");
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
+        /// Pumps messages for a while, for things that must not happen.
+        /// </summary>
+        public static void Wait(int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            Until(() => DateTime.Now > end);
+        }
+
+        /// <summary>
+        /// Acts on the next shown form of type T from a timer on this thread, so that a modal
+        /// dialog opened afterwards can be answered while its caller waits.
+        /// </summary>
+        public static void When<T>(Action<T> act) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null)
+                    return;
+                timer.Dispose();
+                try
+                {
+                    act(form);
+                }
+                catch (Exception e)
+                {
+                    failure = failure ?? e;
+                    form.Close();
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// Form1 created and shown as Program does, once its first tab is set up.
+        /// </summary>
+        public static Form1 Launch()
+        {
+            Form1 form = new Form1();
+            form.Show();
+            Until(() => Get<WebBrowser[]>(form, "wb")[0] != null);
+            return form;
+        }
+
+        public static T Get<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
+        }
+
+        /// <summary>
+        /// A click on a handler that takes (sender, EventArgs).
+        /// </summary>
+        public static void Click(object target, string handler)
+        {
+            Call(target, handler, target, EventArgs.Empty);
+        }
+
+        public static void Press(object target, string button)
+        {
+            Get<Button>(target, button).PerformClick();
+        }
+
+        /// <summary>
+        /// The current tab's browser.
+        /// </summary>
+        public static WebBrowser Current(Form1 form)
+        {
+            return Get<WebBrowser[]>(form, "wb")[Get<int>(form, "a")];
+        }
+
+        public static string Caption(Form1 form, int tab)
+        {
+            return Get<TabPage[]>(form, "tp")[tab].Text;
+        }
+
+        /// <summary>
+        /// Types the address into the address bar and presses Enter, then waits for the page.
+        /// </summary>
+        public static void Go(Form1 form, string url)
+        {
+            Get<ComboBox>(form, "comboBox1").Text = url;
+            Call(form, "comboBox1_KeyDown", form, new KeyEventArgs(Keys.Return));
+            Until(() => Current(form).Url.ToString() == url);
+        }
+    }
+}
