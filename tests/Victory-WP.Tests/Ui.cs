@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -12,7 +13,7 @@ using Xunit;
 namespace Victory_WP.Tests
 {
     /// <summary>
-    /// Runs a test on a UI thread of its own, with the data files beside the exe as shipped, and
+    /// Runs a test on the UI thread, with the data files beside the exe as shipped, and
     /// reaches the forms' private members as their own handlers do.
     /// </summary>
     static class Ui
@@ -29,6 +30,28 @@ namespace Victory_WP.Tests
             return Path.Combine(Application.StartupPath, name);
         }
 
+        /// <summary>
+        /// One UI thread serves every test, as the program has one: Mono's
+        /// WindowsFormsSynchronizationContext posts through a control of the first thread that
+        /// uses it.
+        /// </summary>
+        static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+        static Ui()
+        {
+            Thread thread = new Thread(delegate ()
+            {
+                // As Application.Run does for the program's own UI thread.
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                Application.ThreadException += (sender, e) => failure = failure ?? e.Exception;
+                foreach (Action next in work.GetConsumingEnumerable())
+                    next();
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
         public static void Run(Action body)
         {
             string shipped = Path.GetDirectoryName(new Uri(typeof(Form1).Assembly.CodeBase).LocalPath);
@@ -37,9 +60,9 @@ namespace Victory_WP.Tests
             File.Copy(Path.Combine(shipped, "dl.lib"), Lib("dl.lib"));
             File.Copy(Path.Combine(shipped, "tf.lib"), Lib("tf.lib"));
             failure = null;
-            Thread thread = new Thread(delegate ()
+            ManualResetEvent ended = new ManualResetEvent(false);
+            work.Add(delegate
             {
-                Application.ThreadException += (sender, e) => failure = failure ?? e.Exception;
                 try
                 {
                     body();
@@ -50,13 +73,12 @@ namespace Victory_WP.Tests
                 }
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                     form.Dispose();
+                ended.Set();
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            bool ended = thread.Join(90000);
+            bool done = ended.WaitOne(90000);
             foreach (string name in Files)
                 File.Delete(Lib(name));
-            Assert.True(ended, "the test's UI thread did not end");
+            Assert.True(done, "the test's UI work did not end");
             if (failure != null)
                 ExceptionDispatchInfo.Capture(failure).Throw();
         }
@@ -114,6 +136,15 @@ namespace Victory_WP.Tests
         }
 
         /// <summary>
+        /// Activates the next download window that opens, as a window manager does on showing it.
+        /// Bare Xvfb has none, so Mono raises no Activated there.
+        /// </summary>
+        public static void ActivateDownloads()
+        {
+            When<Form4>(window => Call(window, "OnActivated", EventArgs.Empty));
+        }
+
+        /// <summary>
         /// Form1 created and shown as Program does, once its first tab is set up.
         /// </summary>
         public static Form1 Launch()
@@ -148,11 +179,11 @@ namespace Victory_WP.Tests
         }
 
         /// <summary>
-        /// The current tab's browser.
+        /// The current tab's browser; a is -1 after the current first tab closed, as Form1 allows.
         /// </summary>
         public static WebBrowser Current(Form1 form)
         {
-            return Get<WebBrowser[]>(form, "wb")[Get<int>(form, "a")];
+            return Get<WebBrowser[]>(form, "wb")[Math.Max(Get<int>(form, "a"), 0)];
         }
 
         public static string Caption(Form1 form, int tab)

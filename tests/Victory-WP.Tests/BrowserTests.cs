@@ -1,0 +1,167 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Victory_WP.Tests
+{
+    public class BrowserTests
+    {
+        /// <summary>
+        /// Picks an action from the menu the browser opens on a link or image line.
+        /// </summary>
+        static void Act(WebBrowser browser, string line, WebBrowserAction action)
+        {
+            ContextMenuStrip menu = (ContextMenuStrip)Ui.Call(browser, "MenuFor", line);
+            menu.Items.Cast<ToolStripItem>().Single(item => item.Text == action.ToString()).PerformClick();
+        }
+
+        [Fact]
+        public void EnterInTheAddressBarLoadsThePageAndKeepsTheHistory()
+        {
+            using (Site site = new Site())
+            {
+                string a = site.Page("a.html", "Page A");
+                string b = site.Page("b.html", "A title longer than fifteen");
+                Ui.Run(delegate
+                {
+                    Form1 form = Ui.Launch();
+                    Ui.Go(form, a);
+                    Ui.Until(() => Ui.Caption(form, 0) == "Page A________1");
+                    Ui.Go(form, a);
+                    Ui.Go(form, b);
+                    Ui.Until(() => Ui.Caption(form, 0) == "A title longer ");
+
+                    ComboBox bar = Ui.Get<ComboBox>(form, "comboBox1");
+                    Assert.Equal(new[] { a, b }, bar.Items.Cast<string>());
+                    Assert.Equal(b, bar.Text);
+                });
+            }
+        }
+
+        [Fact]
+        public void BackAndForwardWalkTheHistory()
+        {
+            using (Site site = new Site())
+            {
+                string a = site.Page("a.html", "Page A");
+                string b = site.Page("b.html", "Page B");
+                Ui.Run(delegate
+                {
+                    Form1 form = Ui.Launch();
+                    Ui.Go(form, a);
+                    Ui.Go(form, b);
+                    Ui.Click(form, "pictureBox5_Click");
+                    Ui.Until(() => Ui.Current(form).Url.ToString() == a);
+                    Ui.Until(() => Ui.Caption(form, 0).StartsWith("Page A"));
+                    Ui.Click(form, "pictureBox6_Click");
+                    Ui.Until(() => Ui.Current(form).Url.ToString() == b);
+                    Assert.Equal(b, Ui.Get<ComboBox>(form, "comboBox1").Text);
+                });
+            }
+        }
+
+        [Fact]
+        public void NewTabFollowsTheAddressBarAndCloseTabClosesTheFirst()
+        {
+            using (Site site = new Site())
+            {
+                string a = site.Page("a.html", "Page A");
+                string b = site.Page("b.html", "Page B");
+                Ui.Run(delegate
+                {
+                    Form1 form = Ui.Launch();
+                    Ui.Go(form, a);
+                    Ui.Click(form, "pictureBox7_Click");
+                    Assert.Equal(1, Ui.Get<int>(form, "a"));
+                    Ui.Go(form, b);
+                    TabControl tabs = Ui.Get<TabControl>(form, "tabControl1");
+                    ComboBox bar = Ui.Get<ComboBox>(form, "comboBox1");
+                    tabs.SelectedIndex = 0;
+                    Assert.Equal(a, bar.Text);
+                    tabs.SelectedIndex = 1;
+                    Assert.Equal(b, bar.Text);
+
+                    // Mono sends no WM_NOTIFY, so the tab under the mouse stays the first.
+                    Ui.Click(form, "closeTabToolStripMenuItem_Click");
+                    Assert.Equal(1, tabs.TabCount);
+                    Assert.Equal(0, Ui.Get<int>(form, "i"));
+                    Assert.Equal(b, Ui.Current(form).Url.ToString());
+                    Assert.Equal("0", Ui.Current(form).Name);
+                });
+            }
+        }
+
+        [Fact]
+        public void LinkActionsOpenTabsInTheBackgroundOrSelected()
+        {
+            using (Site site = new Site())
+            {
+                string b = site.Page("dir/b.html", "Page B");
+                string a = site.Page("dir/a.html", "Page A", "<a href=\"b.html\">B</a>");
+                Ui.Run(delegate
+                {
+                    Form1 form = Ui.Launch();
+                    Ui.Go(form, a);
+                    WebBrowser first = Ui.Current(form);
+                    string link = first.Items.Cast<string>().Single(line => line.StartsWith("<a "));
+
+                    Act(first, link, WebBrowserAction.OpenInNew);
+                    Ui.Until(() => Ui.Caption(form, 1) == "Page B________2");
+                    Assert.Equal(0, Ui.Get<int>(form, "a"));
+
+                    Act(first, link, WebBrowserAction.OpenGoInNew);
+                    Ui.Until(() => Ui.Caption(form, 2) == "Page B________3");
+                    Assert.Equal(2, Ui.Get<int>(form, "a"));
+                    Assert.Equal(b, Ui.Current(form).Url.ToString());
+                });
+            }
+        }
+
+        [Fact]
+        public void SaveImageOpensTheDownloadWindowWithTheResolvedAddress()
+        {
+            using (Site site = new Site())
+            {
+                string a = site.Page("dir/a.html", "Page A", "<img src=\"pic.png\">");
+                Ui.Run(delegate
+                {
+                    Form1 form = Ui.Launch();
+                    Ui.Go(form, a);
+                    string offered = null;
+                    Ui.ActivateDownloads();
+                    Ui.When<Form41>(download =>
+                    {
+                        offered = Ui.Get<TextBox>(download, "textBox1").Text;
+                        Ui.Press(download, "button3");
+                    });
+                    Act(Ui.Current(form), "<img src=\"pic.png\">", WebBrowserAction.SaveImage);
+                    Ui.Until(() => offered != null);
+                    Assert.Equal(site.Url("dir/pic.png"), offered);
+                });
+            }
+        }
+
+        [Fact]
+        public void NavigatingToNonTextContentOpensTheDownloadWindow()
+        {
+            using (Site site = new Site())
+            {
+                string file = site.File("file.zip", "application/zip", new byte[2000]);
+                Ui.Run(delegate
+                {
+                    Form1 form = Ui.Launch();
+                    string offered = null;
+                    Ui.ActivateDownloads();
+                    Ui.When<Form41>(download =>
+                    {
+                        offered = Ui.Get<TextBox>(download, "textBox1").Text;
+                        Ui.Press(download, "button3");
+                    });
+                    Ui.Go(form, file);
+                    Ui.Until(() => offered != null);
+                    Assert.Equal(file, offered);
+                });
+            }
+        }
+    }
+}
