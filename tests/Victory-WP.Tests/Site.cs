@@ -95,7 +95,7 @@ namespace Victory_WP.Tests
                 }
                 context.Response.ContentType = file.Key;
                 context.Response.ContentLength64 = file.Value.Length - from;
-                if (context.Request.Url.AbsolutePath == "/" + Held && from == 0)
+                if (Held != null && context.Request.Url.AbsolutePath == "/" + Held && from == 0)
                 {
                     context.Response.OutputStream.Write(file.Value, 0, file.Value.Length / 2);
                     context.Response.OutputStream.Flush();

@@ -21,7 +21,7 @@ namespace Victory_WP.Tests
                     notices++;
                     Ui.Press(notice, "button1");
                 });
-                Form1 form = Ui.Launch();
+                Form1 form = Ui.Launch(false);
                 Ui.Wait(300);
 
                 Assert.Equal(1, notices);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -21,6 +22,10 @@ namespace Victory_WP.Tests
         public const string MainKey = "HKEY_CURRENT_USER\\Software\\Microsoft\\Internet Explorer\\Main";
         static readonly string[] Files = { "lbp.lib", "ml.lib", "wl.lib", "bl.lib", "dl.lib", "tf.lib" };
         static Exception failure;
+        /// <summary>
+        /// The timers of When that have not acted yet; a test's leftovers are dropped at its end.
+        /// </summary>
+        static readonly List<System.Windows.Forms.Timer> waiting = new List<System.Windows.Forms.Timer>();
 
         /// <summary>
         /// Under dotnet test the exe beside which the program keeps its files is the test host.
@@ -71,6 +76,9 @@ namespace Victory_WP.Tests
                 {
                     failure = failure ?? e;
                 }
+                foreach (System.Windows.Forms.Timer timer in waiting)
+                    timer.Dispose();
+                waiting.Clear();
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                     form.Dispose();
                 ended.Set();
@@ -112,16 +120,18 @@ namespace Victory_WP.Tests
         /// Acts on the next shown form of type T from a timer on this thread, so that a modal
         /// dialog opened afterwards can be answered while its caller waits.
         /// </summary>
-        public static void When<T>(Action<T> act) where T : Form
+        public static System.Windows.Forms.Timer When<T>(Action<T> act, Func<T, bool> which = null) where T : Form
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            waiting.Add(timer);
             timer.Interval = 50;
             timer.Tick += delegate
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (which == null || which(f)));
                 if (form == null)
                     return;
                 timer.Dispose();
+                waiting.Remove(timer);
                 try
                 {
                     act(form);
@@ -133,6 +143,7 @@ namespace Victory_WP.Tests
                 }
             };
             timer.Start();
+            return timer;
         }
 
         /// <summary>
@@ -145,13 +156,20 @@ namespace Victory_WP.Tests
         }
 
         /// <summary>
-        /// Form1 created and shown as Program does, once its first tab is set up.
+        /// Form1 created and shown as Program does, once its first tab is set up. The usage
+        /// notice, which the launch count may bring up, is closed unless the test answers it.
         /// </summary>
-        public static Form1 Launch()
+        public static Form1 Launch(bool answerNotice = true)
         {
+            System.Windows.Forms.Timer answer = answerNotice ? When<Form7>(notice => notice.Close()) : null;
             Form1 form = new Form1();
             form.Show();
             Until(() => Get<WebBrowser[]>(form, "wb")[0] != null);
+            if (answer != null)
+            {
+                answer.Dispose();
+                waiting.Remove(answer);
+            }
             return form;
         }
 
