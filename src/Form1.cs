@@ -2076,18 +2076,32 @@ namespace Victory_WP
             catch
             { };
             //Print
-            pictureBox11.ImageLocation = Environment.ExpandEnvironmentVariables(Application.StartupPath + "\\Skin\\Main\\60.bmp");
-            ToolTipText = "Print";
+            // Guarded as the other buttons are: Mono loads ImageLocation at once and throws while
+            // the box's previous image is still loading.
+            try
+            {
+                pictureBox11.ImageLocation = Environment.ExpandEnvironmentVariables(Application.StartupPath + "\\Skin\\Main\\60.bmp");
+                ToolTipText = "Print";
+            }
+            catch { };
         }
 
         private void pictureBox11_MouseUp(object sender, MouseEventArgs e)
         {
-            pictureBox11.ImageLocation = Environment.ExpandEnvironmentVariables(Application.StartupPath + "\\Skin\\Main\\60.bmp");
+            try
+            {
+                pictureBox11.ImageLocation = Environment.ExpandEnvironmentVariables(Application.StartupPath + "\\Skin\\Main\\60.bmp");
+            }
+            catch { };
         }
 
         private void pictureBox11_MouseDown(object sender, MouseEventArgs e)
         {
-            pictureBox11.ImageLocation = Environment.ExpandEnvironmentVariables(Application.StartupPath + "\\Skin\\Main\\61.bmp");
+            try
+            {
+                pictureBox11.ImageLocation = Environment.ExpandEnvironmentVariables(Application.StartupPath + "\\Skin\\Main\\61.bmp");
+            }
+            catch { };
         }
 
         private void pictureBox11_Click(object sender, EventArgs e)
