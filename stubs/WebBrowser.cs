@@ -139,7 +139,7 @@ namespace Victory_WP
             set
             {
                 Stop();
-                Show(new Uri("about:blank"), value, "");
+                Show(new Uri("about:blank"), value, null);
             }
         }
 
@@ -200,12 +200,13 @@ namespace Victory_WP
                 {
                     string html = "";
                     string error = null;
+                    WebRequest mine = null;
                     try
                     {
                         if (url.Scheme != "about")
                         {
-                            request = WebRequest.Create(url);
-                            using (WebResponse response = request.GetResponse())
+                            mine = request = WebRequest.Create(url);
+                            using (WebResponse response = mine.GetResponse())
                             using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                                 html = reader.ReadToEnd();
                         }
@@ -214,7 +215,7 @@ namespace Victory_WP
                     {
                         error = ex.Message;
                     }
-                    request = null;
+                    Interlocked.CompareExchange(ref request, null, mine);
                     ui.Post(delegate
                     {
                         if (number != load)
