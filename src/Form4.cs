@@ -573,12 +573,12 @@ namespace Victory_WP
                 int i = clm;
                 map[i] = 0;
 
-                // A worker keeps the row index it started with, so the running rows from this one
-                // on are stopped as closing the window does; timer2 restarts them at their new
-                // index.
+                // A worker keeps the row index it started with, so this row and the running rows
+                // after it are stopped as closing the window does; timer2 restarts the running
+                // ones at their new index.
                 for (int j = i; j < col; j++)
                 {
-                    if (map[j] != 1)
+                    if (j > i && map[j] != 1)
                         continue;
                     map[j] = 0;
                     System.Threading.Thread.Sleep(100);

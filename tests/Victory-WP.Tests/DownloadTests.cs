@@ -147,5 +147,27 @@ namespace Victory_WP.Tests
                 Assert.Equal(new[] { path, added }, File.ReadAllLines(Ui.Lib("dl.lib")).Where((line, index) => index % 9 == 0));
             });
         }
+
+        [Fact]
+        public void DeletingARowRestartsTheRunningRowAfterItAtItsNewIndex()
+        {
+            byte[] first = Data(3000, 6), held = Data(200000, 7);
+            Run((site, form) =>
+            {
+                site.Held = "held.bin";
+                Form4 window = Open(form);
+                Add(window, site.File("1.bin", "application/octet-stream", first), "1.bin");
+                Ended(window, 0);
+                string path = Add(window, site.File("held.bin", "application/octet-stream", held), "held.bin");
+                Ui.Until(() => Ui.Get<int[]>(window, "mf")[1] > 0);
+
+                Menu(window, 0, "deleteTheBookmarkToolStripMenuItem_Click");
+                site.Release();
+                Ended(window, 0);
+                Assert.Equal(path, Row(window, 0).SubItems[0].Text);
+                Assert.Equal(held, File.ReadAllBytes(path));
+                Assert.Single(site.Ranges);
+            });
+        }
     }
 }

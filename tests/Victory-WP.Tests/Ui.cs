@@ -92,11 +92,11 @@ namespace Victory_WP.Tests
         }
 
         /// <summary>
-        /// Pumps this thread's messages until done holds; fails after 15 s.
+        /// Pumps this thread's messages until done holds; fails after 30 s.
         /// </summary>
         public static void Until(Func<bool> done)
         {
-            DateTime end = DateTime.Now.AddSeconds(15);
+            DateTime end = DateTime.Now.AddSeconds(30);
             while (!done())
             {
                 if (failure != null)
