@@ -68,7 +68,7 @@ namespace Victory_WP.Tests
                 {
                     return;
                 }
-                ThreadPool.QueueUserWorkItem(delegate { Answer(context); });
+                new Thread(() => Answer(context)) { IsBackground = true }.Start();
             }
         }
 

@@ -44,6 +44,9 @@ namespace Victory_WP.Tests
 
         static Ui()
         {
+            // The program's downloads hold pool threads while they run, and the test host shares
+            // the pool; enough threads at hand keep one test's workers from holding up the next.
+            ThreadPool.SetMinThreads(32, 32);
             Thread thread = new Thread(delegate ()
             {
                 // As Application.Run does for the program's own UI thread.
