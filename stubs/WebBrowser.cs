@@ -106,17 +106,23 @@ namespace Victory_WP
         public event EventHandler<WebBrowserEventArgs> Action;
         public event EventHandler<ContextMenuResolveEventArgs> ContextMenuResolve;
 
+        /// <summary>
+        /// As an Internet Explorer install does, once: the key exists with a home page.
+        /// </summary>
+        static WebBrowser()
+        {
+            RegistryKey key = Registry.CurrentUser.CreateSubKey(MainKey);
+            if (key.GetValue("Start Page") == null)
+                key.SetValue("Start Page", "about:blank");
+            key.Close();
+        }
+
         public WebBrowser()
         {
             IntegralHeight = false;
             HorizontalScrollbar = true;
             DocumentTitle = "";
             StatusText = "";
-            // As an Internet Explorer install does, the key exists with a home page.
-            RegistryKey key = Registry.CurrentUser.CreateSubKey(MainKey);
-            if (key.GetValue("Start Page") == null)
-                key.SetValue("Start Page", "about:blank");
-            key.Close();
         }
 
         public Uri Url { get; private set; }
