@@ -1,4 +1,7 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -35,6 +38,35 @@ namespace Victory_WP.Tests
                     Assert.Equal(new[] { a, b }, bar.Items.Cast<string>());
                     Assert.Equal(b, bar.Text);
                 });
+            }
+        }
+
+        [Fact]
+        public void OpenFileLoadsTheChosenPageInTheCurrentTab()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "victory-wp-open.html");
+            File.WriteAllText(path, "<html><head><title>Local Page</title></head><body>Here</body></html>");
+            try
+            {
+                Ui.Run(delegate
+                {
+                    Form1 form = Ui.Launch();
+                    OpenFileDialog open = Ui.Get<OpenFileDialog>(form, "openFileDialog1");
+                    // Mono's open-file dialog is a form of its own, answered in its file name box.
+                    Ui.When<Form>(dialog =>
+                    {
+                        Func<string, object> part = name => typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(open);
+                        ((ComboBox)part("fileNameComboBox")).Text = path;
+                        ((Button)part("openSaveButton")).PerformClick();
+                    }, dialog => dialog.Text == "Open");
+                    Ui.Click(form, "pictureBox10_Click");
+                    Ui.Until(() => Ui.Current(form).Url.ToString() == new Uri(path).ToString());
+                    Ui.Until(() => Ui.Caption(form, 0) == "Local Page____1");
+                });
+            }
+            finally
+            {
+                File.Delete(path);
             }
         }
 

@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -174,6 +175,18 @@ namespace Victory_WP.Tests
                 waiting.Remove(answer);
             }
             return form;
+        }
+
+        /// <summary>
+        /// Puts a value of MainKey back as the test found it: one that was missing is deleted.
+        /// </summary>
+        public static void Restore(string name, string before)
+        {
+            if (before != null)
+                Registry.SetValue(MainKey, name, before);
+            else
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Internet Explorer\\Main"))
+                    key.DeleteValue(name, false);
         }
 
         public static T Get<T>(object target, string name)
