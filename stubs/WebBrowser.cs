@@ -341,6 +341,16 @@ namespace Victory_WP
         }
 
         /// <summary>
+        /// As the browser control does, the page keeps the right-click's WM_CONTEXTMENU to itself:
+        /// Mono would pass it on to the tab control, whose own menu then shows over the page's.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg != 0x007B)
+                base.WndProc(ref m);
+        }
+
+        /// <summary>
         /// The actions that fit a link or an image line; any other line gets the menu that
         /// ContextMenuResolve's handler sets.
         /// </summary>
