@@ -187,6 +187,10 @@ namespace Victory_WP
         private void WebBrowser_NewWindow(object sender, CancelEventArgs e)
         {
             e.Cancel = true;
+            if (a < 0)
+            {
+                a = 0;
+            }
             if (((WebBrowser)sender).StatusText.StartsWith("http"))
             {
                 if (((WebBrowser)sender).StatusText != wb[a].Url.ToString())
@@ -504,11 +508,12 @@ namespace Victory_WP
                 catch { break; };
             }
 
-            // A value whose first or second character is 'h' is taken as absolute. Anything else
-            // is relative and gets the page URL up to its last '/' as a base.
-            if (url[0] != 'h')
+            // A value whose first or second character is 'h' is taken as absolute. Anything else,
+            // an empty or one-character value too, is relative and gets the page URL up to its
+            // last '/' as a base.
+            if (url.Length < 1 || url[0] != 'h')
             {
-                if (url[1] != 'h')
+                if (url.Length < 2 || url[1] != 'h')
                 {
                     for (int b = 0; b < htmlstr.Length; b++)
                     {
@@ -1028,6 +1033,9 @@ namespace Victory_WP
                 // The page must leave the tab control before tp is replaced, while tp[q] still
                 // refers to it.
                 tc[0].TabPages.Remove(tp[q]);
+                // Disposing the page disposes its browser too, so the closed tab is freed and
+                // raises no more events under its old index.
+                tp[q].Dispose();
                 tp = new TabPage[i];
                 for (int z = 0; z < i; z++)
                 {
@@ -1158,7 +1166,7 @@ namespace Victory_WP
             {
                     int q = 0;
                     int n = 0;
-                  // In block-list mode, a matching host sends the current tab back.
+                  // In block-list mode, a matching host sends the tab back.
                   if (bw == 2)
                     {
                         // The loop has no bound. It ends on the exception raised when q runs past
@@ -1173,18 +1181,18 @@ namespace Victory_WP
                                     {
                                         a = 0;
                                     }
-                                    // Acts on wb[a], the tab the toolbar targets, not on the
-                                    // sender.
-                                    wb[a].Stop();
-                                    wb[a].GoBack();
+                                    // Acts on the sender, the tab that went there, which may
+                                    // be a background tab.
+                                    ((WebBrowser)sender).Stop();
+                                    ((WebBrowser)sender).GoBack();
                                 }
                                 q++;
                             }
                             catch { break; }
                         }
                     }
-                    // In allow-list mode, a host not found in mbw sends the current tab back, so
-                    // an empty list turns every navigation back.
+                    // In allow-list mode, a host not found in mbw sends the tab back, so an empty
+                    // list turns every navigation back.
                     if (bw == 1)
                     {
                         while (true)
@@ -1206,8 +1214,8 @@ namespace Victory_WP
                             {
                                 a = 0;
                             }
-                            wb[a].Stop();
-                            wb[a].GoBack();
+                            ((WebBrowser)sender).Stop();
+                            ((WebBrowser)sender).GoBack();
                         }
                     }
 
@@ -1262,11 +1270,12 @@ namespace Victory_WP
                 {
                     a = 0;
                 }
-                // flagOpen skips exactly one "Loading" relabel after a tab is opened or closed,
-                // because a may still point at another tab then.
+                // flagOpen skips exactly one "Loading" relabel after a tab is opened or closed.
+                // The relabelled tab is the sender's, whose Name is its index into tp, as in
+                // WebBrowser_ProgressChanged; a background tab may navigate too.
                 if (flagOpen == 0)
                 {
-                    tp[a].Text = "Loading";
+                    tp[int.Parse(((WebBrowser)sender).Name)].Text = "Loading";
                     StringStrWeb();
                 }
                 else
@@ -1729,6 +1738,10 @@ namespace Victory_WP
             if (aaq.flv == 1)
             {
                 MessageBox.Show("To apply the cahnges reboot the application", "!");
+            }
+            if (a < 0)
+            {
+                a = 0;
             }
             if (aaq.strz2 != "")
             {

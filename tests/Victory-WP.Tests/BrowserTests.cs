@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -114,11 +115,40 @@ namespace Victory_WP.Tests
                     Assert.Equal(b, bar.Text);
 
                     // Mono sends no WM_NOTIFY, so the tab under the mouse stays the first.
+                    WebBrowser closed = Ui.Get<WebBrowser[]>(form, "wb")[0];
                     Ui.Click(form, "closeTabToolStripMenuItem_Click");
+                    Assert.True(closed.IsDisposed);
                     Assert.Equal(1, tabs.TabCount);
                     Assert.Equal(0, Ui.Get<int>(form, "i"));
                     Assert.Equal(b, Ui.Current(form).Url.ToString());
                     Assert.Equal("0", Ui.Current(form).Name);
+                });
+            }
+        }
+
+        [Fact]
+        public void APopUpAfterTheCurrentFirstTabClosedOpensInTheRemainingTab()
+        {
+            using (Site site = new Site())
+            {
+                string b = site.Page("b.html", "Page B");
+                string a = site.Page("a.html", "Page A", "<a href=\"b.html\" target=\"_blank\">B</a>");
+                Ui.Run(delegate
+                {
+                    Form1 form = Ui.Launch();
+                    Ui.Click(form, "pictureBox7_Click");
+                    Ui.Go(form, a);
+                    Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = 0;
+                    Ui.Click(form, "closeTabToolStripMenuItem_Click");
+                    Assert.Equal(-1, Ui.Get<int>(form, "a"));
+
+                    // The link is pointed at, then double-clicked, as the pop-up's address is then known.
+                    WebBrowser page = Ui.Current(form);
+                    Rectangle line = page.GetItemRectangle(page.Items.IndexOf("<a href=\"b.html\" target=\"_blank\">"));
+                    MouseEventArgs at = new MouseEventArgs(MouseButtons.Left, 2, line.X + 1, line.Y + 1, 0);
+                    Ui.Call(page, "OnMouseMove", at);
+                    Ui.Call(page, "OnMouseDoubleClick", at);
+                    Ui.Until(() => page.Url.ToString() == b);
                 });
             }
         }
@@ -169,6 +199,31 @@ namespace Victory_WP.Tests
                     Act(Ui.Current(form), "<img src=\"pic.png\">", WebBrowserAction.SaveImage);
                     Ui.Until(() => offered != null);
                     Assert.Equal(site.Url("dir/pic.png"), offered);
+                });
+            }
+        }
+
+        [Fact]
+        public void SavingALinkWithAOneCharacterAddressKeepsTheBrowserOpen()
+        {
+            using (Site site = new Site())
+            {
+                string a = site.Page("a.html", "Page A", "<a href=\"/\">Home</a>");
+                Ui.Run(delegate
+                {
+                    Form1 form = Ui.Launch();
+                    Ui.Go(form, a);
+                    string offered = null;
+                    Ui.ActivateDownloads();
+                    Ui.When<Form41>(download =>
+                    {
+                        offered = Ui.Get<TextBox>(download, "textBox1").Text;
+                        Ui.Press(download, "button3");
+                    });
+                    Act(Ui.Current(form), "<a href=\"/\">", WebBrowserAction.SaveToFavorites);
+                    Ui.Until(() => offered != null);
+                    Assert.StartsWith(site.Url(""), offered);
+                    Assert.True(form.Visible);
                 });
             }
         }

@@ -94,5 +94,41 @@ namespace Victory_WP.Tests
                 });
             }
         }
+
+        [Fact]
+        public void BlackListSendsBackTheBackgroundTabNotTheCurrentOne()
+        {
+            using (Site site = new Site())
+            {
+                string c = site.Page("c.html", "Page C");
+                string a = site.Page("a.html", "Page A");
+                string b = site.Page("b.html", "Page B", "<a href=\"c.html\">C</a>");
+                string local = site.Url("a.html", "localhost");
+                Ui.Run(delegate
+                {
+                    Form1 form = Ui.Launch();
+                    Ui.Go(form, local);
+                    Ui.Click(form, "blacklistToolStripMenuItem_Click");
+                    Choose(form, "radioButton3");
+                    Ui.Go(form, a);
+                    Ui.Go(form, b);
+                    Ui.Until(() => Ui.Caption(form, 0) == "Page B________1");
+                    WebBrowser first = Ui.Current(form);
+                    ContextMenuStrip menu = (ContextMenuStrip)Ui.Call(first, "MenuFor", "<a href=\"c.html\">");
+                    menu.Items[0].PerformClick();
+                    Ui.Until(() => Ui.Caption(form, 1) == "Page C________2");
+
+                    // The page in the background tab goes on to the blocked host by itself.
+                    WebBrowser background = Ui.Get<WebBrowser[]>(form, "wb")[1];
+                    int navigated = 0;
+                    background.Navigated += delegate { navigated++; };
+                    background.Navigate(local);
+                    Ui.Until(() => navigated == 2);
+                    Assert.Equal(c, background.Url.ToString());
+                    Assert.Equal(b, first.Url.ToString());
+                    Assert.Equal("Page B________1", Ui.Caption(form, 0));
+                });
+            }
+        }
     }
 }
