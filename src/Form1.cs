@@ -678,9 +678,10 @@ namespace Victory_WP
             }
             #endregion
             #region blokbladka.lib read
+            FileStream fff = null;
             try
             {
-                FileStream fff = new FileStream(Application.StartupPath + "\\tf.lib", FileMode.Open);
+                fff = new FileStream(Application.StartupPath + "\\tf.lib", FileMode.Open);
                 StreamReader sss = new StreamReader(fff);
                 sss.ReadLine();                
                 sss.ReadLine();
@@ -724,6 +725,10 @@ namespace Victory_WP
             }
             catch
             {
+                // A line that does not parse would otherwise leave tf.lib open, and every later
+                // rewrite of it would fail.
+                if (fff != null)
+                    fff.Close();
             }
             #endregion
 

@@ -30,13 +30,14 @@ namespace Victory_WP
 
         private void Form31_Load(object sender, EventArgs e)
         {
+            FileStream fileStream = null;
             try
             {
                 // The owner must be a Form3. Any exception here or in the file read is swallowed,
-                // so the form keeps its default position.
+                // so the form keeps its default position, and the file is closed.
                 this.textBox1.Text = ((Form3)this.Owner).bufstr1;
                 this.textBox2.Text = ((Form3)this.Owner).bufstr2;
-                FileStream fileStream = new FileStream(Application.StartupPath + "\\tf.lib", FileMode.Open);
+                fileStream = new FileStream(Application.StartupPath + "\\tf.lib", FileMode.Open);
                 StreamReader streamReader = new StreamReader(fileStream);
                 for (int index = 0; index < 10; ++index)
                 {
@@ -58,6 +59,8 @@ namespace Victory_WP
             }
             catch
             {
+                if (fileStream != null)
+                    fileStream.Close();
             }
         }
 

@@ -62,7 +62,7 @@ namespace Victory_WP
         /// </summary>
         private void funOpen()
         {
-            FileStream fs;
+            FileStream fs = null;
             StreamReader sr;
             int i=0;
             string text;
@@ -166,7 +166,12 @@ namespace Victory_WP
                 sr.Close();
                 fs.Close();                
             }
-            catch{}
+            catch{
+                // A position that does not parse would otherwise leave tf.lib open, and the
+                // rewrite on close would fail.
+                if(fs!=null)
+                    fs.Close();
+            }
 
             try
             {

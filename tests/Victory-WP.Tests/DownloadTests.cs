@@ -169,5 +169,20 @@ namespace Victory_WP.Tests
                 Assert.Single(site.Ranges);
             });
         }
+
+        [Fact]
+        public void ANonNumericSavedPositionStillLetsTheWindowSaveItsOwn()
+        {
+            Run((site, form) =>
+            {
+                string[] settings = File.ReadAllLines(Ui.Lib("tf.lib"));
+                settings[13] = "x";
+                File.WriteAllLines(Ui.Lib("tf.lib"), settings);
+                Form4 window = Open(form);
+                int top = window.Top;
+                window.Close();
+                Assert.Equal(top.ToString(), File.ReadAllLines(Ui.Lib("tf.lib"))[13]);
+            });
+        }
     }
 }

@@ -51,5 +51,28 @@ namespace Victory_WP.Tests
                 });
             }
         }
+
+        [Fact]
+        public void ANonNumericSavedSettingStillLetsTheNameDialogSaveItsPosition()
+        {
+            Ui.Run(delegate
+            {
+                // Line 8 is the dialog's saved top, line 19 the lists' switch that the browser reads.
+                string[] settings = File.ReadAllLines(Ui.Lib("tf.lib"));
+                settings[8] = "x";
+                settings[19] = "x";
+                File.WriteAllLines(Ui.Lib("tf.lib"), settings);
+                Form1 form = Ui.Launch();
+                Ui.Click(form, "pictureBox12_Click");
+                int top = -1;
+                Ui.When<Form31>(dialog =>
+                {
+                    top = dialog.Top;
+                    Ui.Click(dialog, "pictureBox2_Click");
+                });
+                Ui.Press(Ui.Get<Form3>(form, "F3"), "button1");
+                Assert.Equal(top.ToString(), File.ReadAllLines(Ui.Lib("tf.lib"))[8]);
+            });
+        }
     }
 }
