@@ -44,7 +44,7 @@ namespace Victory_WP
         FileStream[] mfs = new FileStream[3000];
         /// <summary>
         /// 0 means funDownload has not opened the file and response for this row yet. 1 means it
-        /// has, and a restart must close the old response first.
+        /// has tried to, and a restart closes the old response first if there is one.
         /// </summary>
         int[] mz = new int[3000];
         HttpWebRequest[] httpWRQ = new HttpWebRequest[3000];
@@ -368,8 +368,11 @@ namespace Victory_WP
                 }
                 else
                 {
-                    wrp[n1].Close();
-                    rStream[n1].Close();
+                    // A first request that failed stored no response to close.
+                    if (wrp[n1] != null)
+                        wrp[n1].Close();
+                    if (rStream[n1] != null)
+                        rStream[n1].Close();
 
                     httpWRQ[n1] = (HttpWebRequest)HttpWebRequest.Create(new Uri(fileURL[n1]));
 
@@ -453,8 +456,8 @@ namespace Victory_WP
                             cc = 0;
                         }
 
-                        // Each read is counted as a full 1024 bytes, whatever Read returned.
-                        mvalue[n1] += 1024;
+                        // Each read counts the bytes it returned.
+                        mvalue[n1] += lsize;
                         cc++;
 
 
@@ -800,13 +803,14 @@ namespace Victory_WP
 
                         //  已下载大小
                         text = fun1(mf[n].ToString());
-                        // Integer percentage. Example: 250 of 1000 bytes shows 25%.
-                        listView1.Items[n].SubItems[4].Text = text + " (" + (mf[n] * 100 / mraz[n]) + "%)";
+                        // Integer percentage, worked out in long so that files over 21 MB do not
+                        // overflow. Example: 250 of 1000 bytes shows 25%.
+                        listView1.Items[n].SubItems[4].Text = text + " (" + ((long)mf[n] * 100 / mraz[n]) + "%)";
 
                         //  剩余大小
                         text = fun1((mraz[n] - mf[n]).ToString());
                         text = string.Format("{0:F3}", text);
-                        listView1.Items[n].SubItems[5].Text = text + " (" + (100 - mf[n] * 100 / mraz[n]) + "%)";
+                        listView1.Items[n].SubItems[5].Text = text + " (" + (100 - (long)mf[n] * 100 / mraz[n]) + "%)";
 
                         //  下载速度
                         text = fun1(mspeed[n].ToString());
@@ -822,8 +826,8 @@ namespace Victory_WP
                             // Example: 1000000 at 100000 gives 10, shown as "10s".
                             t /= (int)mspeed[n];
                             text = fun2(t.ToString());
+                            listView1.Items[n].SubItems[8].Text = text;
                         }
-                        listView1.Items[n].SubItems[8].Text = text;
           
                         listView1.Items[n].BackColor = Color.FromArgb(144,238,144);
 
@@ -1116,6 +1120,8 @@ namespace Victory_WP
 
                     System.ComponentModel.AsyncOperation operation = AsyncOperationManager.CreateOperation(mt);
                     new AsyncOperationInvoker(funDownload).BeginInvoke(operation, null, null);
+                    // Gives the worker time to copy n before the next row overwrites it.
+                    System.Threading.Thread.Sleep(100);
                 }
             }
         }

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -167,6 +168,41 @@ namespace Victory_WP.Tests
                 Assert.Equal(path, Row(window, 0).SubItems[0].Text);
                 Assert.Equal(held, File.ReadAllBytes(path));
                 Assert.Single(site.Ranges);
+            });
+        }
+
+        [Fact]
+        public void RowsWhoseFirstRequestFailedAreRestartedTogetherAndArrive()
+        {
+            byte[] first = Data(3000, 8), second = Data(4000, 9);
+            Run((site, form) =>
+            {
+                Form4 window = Open(form);
+                string one = Add(window, site.Url("late1.bin"), "late1.bin");
+                string two = Add(window, site.Url("late2.bin"), "late2.bin");
+                // Both requests failed (not found) once both rows show idle; timer2 then restarts
+                // them in one tick.
+                Ui.Until(() => Row(window, 0).BackColor == Color.White && Row(window, 1).BackColor == Color.White);
+                site.File("late1.bin", "application/octet-stream", first);
+                site.File("late2.bin", "application/octet-stream", second);
+                Ended(window, 0);
+                Ended(window, 1);
+                Assert.Equal(first, File.ReadAllBytes(one));
+                Assert.Equal(second, File.ReadAllBytes(two));
+            });
+        }
+
+        [Fact]
+        public void ADownloadOfOverTwentyOneMegabytesShowsItsPercentages()
+        {
+            Run((site, form) =>
+            {
+                site.Held = "big.bin";
+                string url = site.File("big.bin", "application/octet-stream", new byte[44000000]);
+                Form4 window = Open(form);
+                Add(window, url, "big.bin");
+                Ui.Until(() => Row(window, 0).SubItems[4].Text.EndsWith("(50%)"));
+                Assert.EndsWith("(50%)", Row(window, 0).SubItems[5].Text);
             });
         }
 
