@@ -154,7 +154,7 @@ namespace Victory_WP
         public string urlstr = "";
 
         /// <summary>
-        /// nurl is the URL of the latest Navigating event. znf becomes non-empty when that URL
+        /// nurl is the URL of the latest Navigating event. znf becomes the probed URL when it
         /// answered with a non-text content type. nopen is an image link opened in a tab, and that
         /// URL is not probed.
         /// </summary>
@@ -1423,8 +1423,8 @@ namespace Victory_WP
         /// <summary>
         /// Runs off the UI thread, so it only sets the znf string and touches no controls. It makes
         /// a full request for nurl and reads the Content-Type. Anything not starting with "text",
-        /// for example "application/zip", sets znf = "1". Errors leave znf unchanged, and the URL
-        /// in nopen is not probed.
+        /// for example "application/zip", sets znf to the probed URL. Errors leave znf unchanged,
+        /// and the URL in nopen is not probed.
         /// </summary>
         private void fun1(AsyncOperation operation)
         {
@@ -1442,7 +1442,7 @@ namespace Victory_WP
                     }
                     else
                     {
-                        znf = "1";
+                        znf = req.RequestUri.ToString();
                     }
                 }
             }
@@ -2556,15 +2556,16 @@ namespace Victory_WP
         #endregion
 
         /// <summary>
-        /// Polls every second (enabled in the designer) for the flag set by fun1, then opens the
-        /// download window for nurl. Clearing znf first makes each flag fire once.
+        /// Polls every second (enabled in the designer) for the URL set by fun1, then opens the
+        /// download window for it, even if a later navigation has replaced nurl. Clearing znf
+        /// makes each URL fire once.
         /// </summary>
         private void timer2_Tick(object sender, EventArgs e)
         {
             if (znf != "")
             {
+                htmlstr = znf;
                 znf = "";
-                htmlstr = nurl;
                 yesdown = 1;
                 OpenForm4();
             }
