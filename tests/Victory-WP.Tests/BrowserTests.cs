@@ -19,6 +19,24 @@ namespace Victory_WP.Tests
             menu.Items.Cast<ToolStripItem>().Single(item => item.Text == action.ToString()).PerformClick();
         }
 
+        /// <summary>
+        /// Runs act, which brings up the download window, and returns the address that its Form41
+        /// offers; the dialog is then cancelled.
+        /// </summary>
+        static string Offered(Action act)
+        {
+            string offered = null;
+            Ui.ActivateDownloads();
+            Ui.When<Form41>(download =>
+            {
+                offered = Ui.Get<TextBox>(download, "textBox1").Text;
+                Ui.Press(download, "button3");
+            });
+            act();
+            Ui.Until(() => offered != null);
+            return offered;
+        }
+
         [Fact]
         public void EnterInTheAddressBarLoadsThePageAndKeepsTheHistory()
         {
@@ -189,15 +207,7 @@ namespace Victory_WP.Tests
                 {
                     Form1 form = Ui.Launch();
                     Ui.Go(form, a);
-                    string offered = null;
-                    Ui.ActivateDownloads();
-                    Ui.When<Form41>(download =>
-                    {
-                        offered = Ui.Get<TextBox>(download, "textBox1").Text;
-                        Ui.Press(download, "button3");
-                    });
-                    Act(Ui.Current(form), "<img src=\"pic.png\">", WebBrowserAction.SaveImage);
-                    Ui.Until(() => offered != null);
+                    string offered = Offered(() => Act(Ui.Current(form), "<img src=\"pic.png\">", WebBrowserAction.SaveImage));
                     Assert.Equal(site.Url("dir/pic.png"), offered);
                 });
             }
@@ -213,15 +223,7 @@ namespace Victory_WP.Tests
                 {
                     Form1 form = Ui.Launch();
                     Ui.Go(form, a);
-                    string offered = null;
-                    Ui.ActivateDownloads();
-                    Ui.When<Form41>(download =>
-                    {
-                        offered = Ui.Get<TextBox>(download, "textBox1").Text;
-                        Ui.Press(download, "button3");
-                    });
-                    Act(Ui.Current(form), "<a href=\"/\">", WebBrowserAction.SaveToFavorites);
-                    Ui.Until(() => offered != null);
+                    string offered = Offered(() => Act(Ui.Current(form), "<a href=\"/\">", WebBrowserAction.SaveToFavorites));
                     Assert.StartsWith(site.Url(""), offered);
                     Assert.True(form.Visible);
                 });
@@ -237,16 +239,7 @@ namespace Victory_WP.Tests
                 Ui.Run(delegate
                 {
                     Form1 form = Ui.Launch();
-                    string offered = null;
-                    Ui.ActivateDownloads();
-                    Ui.When<Form41>(download =>
-                    {
-                        offered = Ui.Get<TextBox>(download, "textBox1").Text;
-                        Ui.Press(download, "button3");
-                    });
-                    Ui.Go(form, file);
-                    Ui.Until(() => offered != null);
-                    Assert.Equal(file, offered);
+                    Assert.Equal(file, Offered(() => Ui.Go(form, file)));
                 });
             }
         }
