@@ -1182,10 +1182,6 @@ namespace Victory_WP
                             {
                                 if (mbw[q] == e.Url.Host.ToString())//bad
                                 {
-                                    if (a < 0)
-                                    {
-                                        a = 0;
-                                    }
                                     // Acts on the sender, the tab that went there, which may
                                     // be a background tab.
                                     ((WebBrowser)sender).Stop();
@@ -1215,10 +1211,6 @@ namespace Victory_WP
                         }
                         if (n == 0)
                         {
-                            if (a < 0)
-                            {
-                                a = 0;
-                            }
                             ((WebBrowser)sender).Stop();
                             ((WebBrowser)sender).GoBack();
                         }
