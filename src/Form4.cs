@@ -31,7 +31,7 @@ namespace Victory_WP
         int clm;
         int col = 0;
         /// <summary>
-        /// Passes the row index to funDownload, which copies it at start. Callers set it just
+        /// Passes the row index to DownloadRow, which copies it at start. Callers set it just
         /// before BeginInvoke.
         /// </summary>
         int n;
@@ -43,7 +43,7 @@ namespace Victory_WP
         Stream[] rStream = new Stream[3000];
         FileStream[] mfs = new FileStream[3000];
         /// <summary>
-        /// 0 means funDownload has not opened the file and response for this row yet. 1 means it
+        /// 0 means DownloadRow has not opened the file and response for this row yet. 1 means it
         /// has tried to, and a restart closes the old response first if there is one.
         /// </summary>
         int[] mz = new int[3000];
@@ -60,7 +60,7 @@ namespace Victory_WP
         /// Loads dl.lib into the list view and parallel arrays, restores the window position from
         /// tf.lib, and restarts rows saved as Downloading.
         /// </summary>
-        private void funOpen()
+        private void LoadRows()
         {
             FileStream fs = null;
             StreamReader sr;
@@ -87,11 +87,11 @@ namespace Victory_WP
                    listView1.Items[i].SubItems.Add(text);
 
                    text=sr.ReadLine();
-                   text=fun1(text);
+                   text=FormatSize(text);
                    listView1.Items[i].SubItems.Add(text);
 
                    text=sr.ReadLine();
-                   text=fun1(text);
+                   text=FormatSize(text);
                    listView1.Items[i].SubItems.Add(text);
 
                    listView1.Items[i].SubItems.Add(sr.ReadLine());
@@ -116,16 +116,16 @@ namespace Victory_WP
                     mtic[j] = int.Parse(listView1.Items[j].SubItems[7].Text);
 
                     mraz[j] = int.Parse(listView1.Items[j].SubItems[3].Text);
-                    listView1.Items[j].SubItems[3].Text = fun1(listView1.Items[j].SubItems[3].Text);
+                    listView1.Items[j].SubItems[3].Text = FormatSize(listView1.Items[j].SubItems[3].Text);
 
                     mspeed[j] = double.Parse(listView1.Items[j].SubItems[6].Text);
-                    listView1.Items[j].SubItems[6].Text = fun1(listView1.Items[j].SubItems[6].Text);
+                    listView1.Items[j].SubItems[6].Text = FormatSize(listView1.Items[j].SubItems[6].Text);
 
                     mvalue[j] = 0;
 
                     mf[j] = 0;
 
-                    listView1.Items[j].SubItems[7].Text = fun2(listView1.Items[j].SubItems[7].Text);
+                    listView1.Items[j].SubItems[7].Text = FormatTime(listView1.Items[j].SubItems[7].Text);
 
                     fileName[j] = listView1.Items[j].SubItems[0].Text;
                     fileURL[j] = listView1.Items[j].SubItems[1].Text;
@@ -189,12 +189,12 @@ namespace Victory_WP
 
                                 map[n] = 1;
 
-                                listView1.Items[n].SubItems[3].Text = fun1(mraz[n].ToString());
+                                listView1.Items[n].SubItems[3].Text = FormatSize(mraz[n].ToString());
 
                                 text = DateTime.Now.ToString();
 
                                 System.ComponentModel.AsyncOperation operation = AsyncOperationManager.CreateOperation(text);
-                                new AsyncOperationInvoker(funDownload).BeginInvoke(operation, null, null);
+                                new AsyncOperationInvoker(DownloadRow).BeginInvoke(operation, null, null);
                                 // Gives the worker time to copy n before the next loop pass
                                 // overwrites it.
                                 System.Threading.Thread.Sleep(100);
@@ -207,12 +207,12 @@ namespace Victory_WP
 
                             map[n] = 1;
 
-                            listView1.Items[n].SubItems[3].Text = fun1(mraz[n].ToString());
+                            listView1.Items[n].SubItems[3].Text = FormatSize(mraz[n].ToString());
 
                             text= DateTime.Now.ToString();
 
                             System.ComponentModel.AsyncOperation operation = AsyncOperationManager.CreateOperation(text);
-                            new AsyncOperationInvoker(funDownload).BeginInvoke(operation, null, null);
+                            new AsyncOperationInvoker(DownloadRow).BeginInvoke(operation, null, null);
                             System.Threading.Thread.Sleep(100);
                         }
                     }
@@ -232,14 +232,14 @@ namespace Victory_WP
 
         private void Form4_Load(object sender, EventArgs e)
         {
-            funOpen();
+            LoadRows();
         }
 
         /// <summary>
-        /// Writes every row back to dl.lib in the nine-line layout funOpen reads. Size, speed and
+        /// Writes every row back to dl.lib in the nine-line layout LoadRows reads. Size, speed and
         /// elapsed time come from the arrays as plain numbers so they parse again on load.
         /// </summary>
-        private void funSave()
+        private void SaveRows()
         {
             int i=0;
             FileStream fs;
@@ -293,7 +293,7 @@ namespace Victory_WP
             int i=0;
             FileStream fs;
             StreamWriter sw;
-            funSave();
+            SaveRows();
 
             // Rewrites tf.lib with its 32 lines kept and only slots 13 and 14 replaced by the
             // current position.
@@ -339,7 +339,7 @@ namespace Victory_WP
         /// Worker run on a thread-pool thread. It streams one row's URL into its file until the
         /// body ends or map for the row is no longer nonzero.
         /// </summary>
-        private void funDownload(System.ComponentModel.AsyncOperation operation)
+        private void DownloadRow(System.ComponentModel.AsyncOperation operation)
         {
             // Copied first because callers overwrite n when starting the next row.
             int n1 = n;
@@ -401,7 +401,7 @@ namespace Victory_WP
                 // gives 1000.
                 mraz[n1] = (int)wrp[n1].ContentLength + (int)mfs[n1].Length;
 
-                text = fun1(mraz[n1].ToString());
+                text = FormatSize(mraz[n1].ToString());
 
                 byte[] mbytes=new byte[1024];
 
@@ -512,12 +512,12 @@ namespace Victory_WP
 
                                 map[n] = 1;
 
-                                listView1.Items[n].SubItems[3].Text = fun1(mraz[n].ToString());
+                                listView1.Items[n].SubItems[3].Text = FormatSize(mraz[n].ToString());
 
                                 string text= DateTime.Now.ToString();
 
                                 System.ComponentModel.AsyncOperation operation = AsyncOperationManager.CreateOperation(text);
-                                new AsyncOperationInvoker(funDownload).BeginInvoke(operation, null, null);
+                                new AsyncOperationInvoker(DownloadRow).BeginInvoke(operation, null, null);
 
                             } 
                         }
@@ -528,11 +528,11 @@ namespace Victory_WP
 
                             map[n] = 1;
 
-                            listView1.Items[n].SubItems[3].Text = fun1(mraz[n].ToString());
+                            listView1.Items[n].SubItems[3].Text = FormatSize(mraz[n].ToString());
 
                             string text = DateTime.Now.ToString();
                             System.ComponentModel.AsyncOperation operation = AsyncOperationManager.CreateOperation(text);
-                            new AsyncOperationInvoker(funDownload).BeginInvoke(operation, null, null);
+                            new AsyncOperationInvoker(DownloadRow).BeginInvoke(operation, null, null);
 
 
                         }
@@ -603,8 +603,9 @@ namespace Victory_WP
 
                 listView1.Items[i].Remove();
                 col--;
-                // dl.lib follows, so FormAddDown finds a new record after the col remaining ones.
-                funSave();
+                // dl.lib follows, so OnNewDownloadClosed finds a new record after the col remaining
+                // ones.
+                SaveRows();
             }
             catch{
                 this.Close();
@@ -617,7 +618,7 @@ namespace Victory_WP
             {
                 Form41 f41 = new Form41();
 
-                f41.FormClosed += new FormClosedEventHandler(FormAddDown);
+                f41.FormClosed += new FormClosedEventHandler(OnNewDownloadClosed);
 
                 f41.ShowDialog();
             }
@@ -630,7 +631,7 @@ namespace Victory_WP
         /// Runs when Form41 closes. When yn is 2 nothing is loaded. Otherwise the entry after the
         /// col existing records in dl.lib is read as a new row and started.
         /// </summary>
-        private void FormAddDown(object sender, EventArgs e)
+        private void OnNewDownloadClosed(object sender, EventArgs e)
         {
 
             Form41 f41 = (Form41)sender;
@@ -679,11 +680,11 @@ namespace Victory_WP
                     listView1.Items[i].SubItems.Add(text);
 
                     text = sr.ReadLine();
-                    text = fun1(text);
+                    text = FormatSize(text);
                     listView1.Items[i].SubItems.Add(text);
 
                     text = sr.ReadLine();
-                    text = fun1(text);
+                    text = FormatSize(text);
                     listView1.Items[i].SubItems.Add(text);
 
                     listView1.Items[i].SubItems.Add(sr.ReadLine());
@@ -702,16 +703,16 @@ namespace Victory_WP
                     mtic[i] = int.Parse(listView1.Items[i].SubItems[7].Text);
 
                     mraz[i] = int.Parse(listView1.Items[i].SubItems[3].Text);
-                    listView1.Items[i].SubItems[3].Text = fun1(listView1.Items[i].SubItems[3].Text);
+                    listView1.Items[i].SubItems[3].Text = FormatSize(listView1.Items[i].SubItems[3].Text);
 
                     mspeed[i] = double.Parse(listView1.Items[i].SubItems[6].Text);
-                    listView1.Items[i].SubItems[6].Text = fun1(listView1.Items[i].SubItems[6].Text);
+                    listView1.Items[i].SubItems[6].Text = FormatSize(listView1.Items[i].SubItems[6].Text);
 
                     mvalue[i] = 0;
 
                     mf[i] = 0;
 
-                    listView1.Items[i].SubItems[7].Text = fun2(listView1.Items[i].SubItems[7].Text);
+                    listView1.Items[i].SubItems[7].Text = FormatTime(listView1.Items[i].SubItems[7].Text);
 
                     fileName[i] = listView1.Items[i].SubItems[0].Text;
                     fileURL[i] = listView1.Items[i].SubItems[1].Text;
@@ -736,12 +737,12 @@ namespace Victory_WP
 
                             map[n] = 1;
 
-                            listView1.Items[n].SubItems[3].Text = fun1(mraz[n].ToString());
+                            listView1.Items[n].SubItems[3].Text = FormatSize(mraz[n].ToString());
 
                             string text1 = DateTime.Now.ToString();
 
                             System.ComponentModel.AsyncOperation operation = AsyncOperationManager.CreateOperation(text1);
-                            new AsyncOperationInvoker(funDownload).BeginInvoke(operation, null, null);
+                            new AsyncOperationInvoker(DownloadRow).BeginInvoke(operation, null, null);
                             System.Threading.Thread.Sleep(100);
 
                         }
@@ -752,13 +753,13 @@ namespace Victory_WP
 
                         map[n] = 1;
 
-                        listView1.Items[n].SubItems[3].Text = fun1(mraz[n].ToString());
+                        listView1.Items[n].SubItems[3].Text = FormatSize(mraz[n].ToString());
 
                         string text1 = DateTime.Now.ToString();
 
 
                         System.ComponentModel.AsyncOperation operation = AsyncOperationManager.CreateOperation(text1);
-                        new AsyncOperationInvoker(funDownload).BeginInvoke(operation, null, null);
+                        new AsyncOperationInvoker(DownloadRow).BeginInvoke(operation, null, null);
                         System.Threading.Thread.Sleep(100);
 
 
@@ -798,25 +799,25 @@ namespace Victory_WP
                         mtic[n]++;
                
                         //  文件大小
-                        text = fun1(mraz[n].ToString());
+                        text = FormatSize(mraz[n].ToString());
                         listView1.Items[n].SubItems[3].Text = text;
 
                         //  已下载大小
-                        text = fun1(mf[n].ToString());
+                        text = FormatSize(mf[n].ToString());
                         // Integer percentage, worked out in long so that files over 21 MB do not
                         // overflow. Example: 250 of 1000 bytes shows 25%.
                         listView1.Items[n].SubItems[4].Text = text + " (" + ((long)mf[n] * 100 / mraz[n]) + "%)";
 
                         //  剩余大小
-                        text = fun1((mraz[n] - mf[n]).ToString());
+                        text = FormatSize((mraz[n] - mf[n]).ToString());
                         text = string.Format("{0:F3}", text);
                         listView1.Items[n].SubItems[5].Text = text + " (" + (100 - (long)mf[n] * 100 / mraz[n]) + "%)";
 
                         //  下载速度
-                        text = fun1(mspeed[n].ToString());
+                        text = FormatSize(mspeed[n].ToString());
                         listView1.Items[n].SubItems[6].Text = text;
 
-                        text = fun2(mtic[n].ToString());
+                        text = FormatTime(mtic[n].ToString());
                         listView1.Items[n].SubItems[7].Text = text;
 
                         if (mspeed[n] != 0)
@@ -825,7 +826,7 @@ namespace Victory_WP
                             // Time left is remaining bytes divided by whole bytes per second.
                             // Example: 1000000 at 100000 gives 10, shown as "10s".
                             t /= (int)mspeed[n];
-                            text = fun2(t.ToString());
+                            text = FormatTime(t.ToString());
                             listView1.Items[n].SubItems[8].Text = text;
                         }
           
@@ -844,7 +845,7 @@ namespace Victory_WP
                                 listView1.Items[n].BackColor = Color.FromArgb(135,206,250);
                                 SystemSounds.Asterisk.Play();
                                 listView1.Items[n].SubItems[2].Text = "End";
-                                listView1.Items[n].SubItems[4].Text = fun1(mraz[n].ToString()) + " (100%)";
+                                listView1.Items[n].SubItems[4].Text = FormatSize(mraz[n].ToString()) + " (100%)";
                                 listView1.Items[n].SubItems[5].Text = "0 (0%)";
                                 map[n] = 2;
 
@@ -898,7 +899,7 @@ namespace Victory_WP
         /// Formats a byte count as GB, MB or KB with three decimals. Only text before the first
         /// space is parsed, so formatted text passes back unchanged.
         /// </summary>
-        private string fun1(string b)
+        private string FormatSize(string b)
         {
             try
             {
@@ -974,7 +975,7 @@ namespace Victory_WP
         /// Formats whole seconds as "Xh Ym Zs", "Ym Zs" or "Zs". Example: 3725 gives "1h 2m 5s".
         /// Non-numeric input is returned unchanged.
         /// </summary>
-        private string fun2(string b)
+        private string FormatTime(string b)
         {
             try
             {
@@ -1092,7 +1093,7 @@ namespace Victory_WP
                     ((Form1)this.Owner).yesdown = 0;
                     Form41 f41 = new Form41();
 
-                    f41.FormClosed += new FormClosedEventHandler(FormAddDown);
+                    f41.FormClosed += new FormClosedEventHandler(OnNewDownloadClosed);
                     f41.ShowDialog(this);
                 }
                 catch { }
@@ -1114,12 +1115,12 @@ namespace Victory_WP
 
                     map[n] = 1;
 
-                    listView1.Items[n].SubItems[3].Text = fun1(mraz[n].ToString());
+                    listView1.Items[n].SubItems[3].Text = FormatSize(mraz[n].ToString());
 
                     string mt = DateTime.Now.ToString();
 
                     System.ComponentModel.AsyncOperation operation = AsyncOperationManager.CreateOperation(mt);
-                    new AsyncOperationInvoker(funDownload).BeginInvoke(operation, null, null);
+                    new AsyncOperationInvoker(DownloadRow).BeginInvoke(operation, null, null);
                     // Gives the worker time to copy n before the next row overwrites it.
                     System.Threading.Thread.Sleep(100);
                 }

@@ -17,7 +17,8 @@ namespace Victory_WP
         private Button button3;
         private SaveFileDialog saveFileDialog1;
         /// <summary>
-        /// 1 once OK added a record to dl.lib, which Form4.FormAddDown then loads; 2 otherwise.
+        /// 1 once OK added a record to dl.lib, which Form4.OnNewDownloadClosed then loads; 2
+        /// otherwise.
         /// </summary>
         public int yn = 2;
         private IContainer components = null;

@@ -5,7 +5,8 @@ using System.Windows.Forms;
 namespace Victory_WP
 {
     /// <summary>
-    /// Work run off the UI thread through BeginInvoke, as Form1.fun1 and Form4.funDownload are.
+    /// Work run off the UI thread through BeginInvoke, as Form1.ProbeContentType and
+    /// Form4.DownloadRow are.
     /// </summary>
     public delegate void AsyncOperationInvoker(AsyncOperation operation);
 
