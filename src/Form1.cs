@@ -66,8 +66,8 @@ namespace Victory_WP
         #endregion
 
         /// <summary>
-        /// htmlstr holds a page URL going into findhtml and the resolved download URL coming out.
-        /// htmlstr2 holds the element's outer HTML.
+        /// htmlstr holds a page URL going into OfferElementDownload and the resolved download URL
+        /// coming out. htmlstr2 holds the element's outer HTML.
         /// </summary>
         public string htmlstr = "";
         public string htmlstr2 = "";
@@ -222,7 +222,7 @@ namespace Victory_WP
                     WebBrowser wb1 = sender as WebBrowser;
 
                     tp[int.Parse(wb1.Name)].Text = wb1.DocumentTitle;
-                    StringStrWeb();
+                    UpdateTabCaptions();
                 }
                 // Both values zero marks an idle state, and only a tab still labelled "Loading"
                 // gets the title then.
@@ -233,7 +233,7 @@ namespace Victory_WP
                     if (tp[int.Parse(wb1.Name)].Text.StartsWith("Loadin") == true)
                     {
                         tp[int.Parse(wb1.Name)].Text = wb1.DocumentTitle;
-                        StringStrWeb();
+                        UpdateTabCaptions();
                     }
                 }
             }
@@ -244,7 +244,7 @@ namespace Victory_WP
                 WebBrowser wb1 = sender as WebBrowser;
 
                 tp[int.Parse(wb1.Name)].Text = "New Page";
-                StringStrWeb();
+                UpdateTabCaptions();
             }
         }
         #endregion
@@ -315,33 +315,34 @@ namespace Victory_WP
                 switch (e.Action)
                 {
                     case WebBrowserAction.OpenInNew:
-                        open_go_tab(0, e);
+                        OpenLinkInNewTab(0, e);
                         break;
                     // Save image and save to favourites both extract the element's src or href and
                     // open the download window with it.
                     case WebBrowserAction.SaveImage:
                         htmlstr = e.HtmlElement.Document.Url.ToString();
                         htmlstr2 = e.HtmlElement.OuterHtml.ToString();
-                        findhtml();
+                        OfferElementDownload();
                         break;
                     case WebBrowserAction.SaveToFavorites:
                         htmlstr = e.HtmlElement.Document.Url.ToString();
                         htmlstr2 = e.HtmlElement.OuterHtml.ToString();
-                        findhtml();
+                        OfferElementDownload();
 
                         break;
                     case WebBrowserAction.OpenGoInNew:
-                        open_go_tab(1, e);
+                        OpenLinkInNewTab(1, e);
                         break;
                     case WebBrowserAction.OpenImageInNew:
-                        // The image's link is kept in nopen so fun1 skips probing that URL.
+                        // The image's link is kept in nopen so ProbeContentType skips probing that
+                        // URL.
                         nopen = e.GetDomAttribute<string>("href");                        
-                        open_go_tab(0, e);
+                        OpenLinkInNewTab(0, e);
                         break;
 
                     case WebBrowserAction.OpenImageGoInNew:
                         nopen = e.GetDomAttribute<string>("href"); 
-                        open_go_tab(1, e);
+                        OpenLinkInNewTab(1, e);
                         break;
 
 
@@ -359,10 +360,10 @@ namespace Victory_WP
         #endregion
 
         /// <summary>
-        /// Adds a tab for the link in e, and yn == 1 also selects it. Example: i = 2 (three tabs)
-        /// becomes i = 3, with the new tab at index 3.
+        /// Adds a tab for the link in e, and select == 1 also selects it. Example: i = 2 (three
+        /// tabs) becomes i = 3, with the new tab at index 3.
         /// </summary>
-        private void open_go_tab(int yn,WebBrowserEventArgs e)
+        private void OpenLinkInNewTab(int select,WebBrowserEventArgs e)
         {
             // flagOpen keeps the next Navigating from relabelling the current tab. mn = 0 keeps
             // the address bar unchanged while the new tab is added and selected.
@@ -402,7 +403,7 @@ namespace Victory_WP
             tp[i] = new TabPage();
             tp[i].Name = "NEW" + i;
             tc[0].TabPages.Add(tp[i]);
-            if (yn == 1)
+            if (select == 1)
             {
                 // Selecting the tab raises tabControl1_SelectedIndexChanged, which sets a to the
                 // new index.
@@ -411,7 +412,7 @@ namespace Victory_WP
             tp[i].Controls.Add(wb[i]);
             // "Loading" stays until WebBrowser_ProgressChanged puts the title in.
             tp[i].Text = "Loading";
-            StringStrWeb();
+            UpdateTabCaptions();
 
             wb[i].Dock = DockStyle.None;
             wb[i].IsWebBrowserContextMenuEnabled = false;
@@ -449,7 +450,7 @@ namespace Victory_WP
         /// Pulls the first src or href value out of htmlstr2 and resolves it against the page URL
         /// in htmlstr. It leaves the result in htmlstr and opens the download window.
         /// </summary>
-        private void findhtml()
+        private void OfferElementDownload()
         {         
             string url = "";
             string curl = "";
@@ -580,7 +581,7 @@ namespace Victory_WP
                 wb[i].ProgressChanged += WebBrowser_ProgressChanged;
                 wb[i].Name = Convert.ToString(i);
                 tp[0].Text = "New Page";
-                StringStrWeb();
+                UpdateTabCaptions();
                 // On Windows 2000/XP ("NT 5") the browser is made 8 pixels wider than on later
                 // systems. The first tab's base is tc[0].Width = FW - 9, giving FW - 15 or FW -
                 // 23. Tabs added later use FW - 12 or FW - 20. Height is FH - 96 in both cases.
@@ -1067,7 +1068,7 @@ namespace Victory_WP
                 {
                     wb[z].Name = Convert.ToString(z);
                 }
-                StringStrWeb();
+                UpdateTabCaptions();
             }
             catch
             {
@@ -1112,7 +1113,7 @@ namespace Victory_WP
         /// "Google" on the first tab becomes "Google________1". From tab 10 on the number has two
         /// digits and the caption grows to 16.
         /// </summary>
-        private void StringStrWeb()
+        private void UpdateTabCaptions()
         {
             try
             {
@@ -1246,22 +1247,22 @@ namespace Victory_WP
         }
 
         /// <summary>
-        /// Each navigation queues fun1 on a worker thread to probe the target's content type.
-        /// timer2_Tick picks up the result on the UI thread.
+        /// Each navigation queues ProbeContentType on a worker thread to probe the target's content
+        /// type. timer2_Tick picks up the result on the UI thread.
         /// </summary>
         private void WebBrowser_Navigating(object sender, WebBrowserNavigatingEventArgs e)
         {
             try
             {
-                // fun1 reads nurl when it runs, so a later Navigating may replace the URL before
-                // that.
+                // ProbeContentType reads nurl when it runs, so a later Navigating may replace the
+                // URL before that.
                 nurl = e.Url.ToString();
 
                 DateTime dt = DateTime.Now;
                 AsyncOperation operation = AsyncOperationManager.CreateOperation(dt.ToString());
-                AsyncOperationInvoker fun = new AsyncOperationInvoker(this.fun1);
+                AsyncOperationInvoker probe = new AsyncOperationInvoker(this.ProbeContentType);
                 AsyncCallback callback = null;
-                fun.BeginInvoke(operation, callback, null);
+                probe.BeginInvoke(operation, callback, null);
 
                 if (a < 0)
                 {
@@ -1273,7 +1274,7 @@ namespace Victory_WP
                 if (flagOpen == 0)
                 {
                     tp[int.Parse(((WebBrowser)sender).Name)].Text = "Loading";
-                    StringStrWeb();
+                    UpdateTabCaptions();
                 }
                 else
                 {
@@ -1302,7 +1303,7 @@ namespace Victory_WP
                 // take effect.
                 wb[a].Navigate(comboBox1.Text);
                 tp[a].Text = "Loading";
-                StringStrWeb();
+                UpdateTabCaptions();
             }
             catch
             {
@@ -1342,7 +1343,7 @@ namespace Victory_WP
                     }
                     wb[a].Navigate(comboBox1.Text);
                     tp[a].Text = "Loading";
-                    StringStrWeb();
+                    UpdateTabCaptions();
                 }
             }
             catch
@@ -1418,18 +1419,17 @@ namespace Victory_WP
         /// for example "application/zip", sets znf to the probed URL. Errors leave znf unchanged,
         /// and the URL in nopen is not probed.
         /// </summary>
-        private void fun1(AsyncOperation operation)
+        private void ProbeContentType(AsyncOperation operation)
         {
             try
             {
                 if (nopen != nurl)
                 {
-                    string znf1 = "";
                     HttpWebRequest req = (HttpWebRequest)WebRequest.Create(new Uri(nurl));
                     WebResponse rsp = req.GetResponse();
-                    znf1 = rsp.ContentType.ToString();
+                    string contentType = rsp.ContentType;
                     rsp.Close();
-                    if (znf1.StartsWith("text"))
+                    if (contentType.StartsWith("text"))
                     {
                     }
                     else
@@ -1658,7 +1658,7 @@ namespace Victory_WP
         /// page is non-empty and differs from the current URL. It then reloads str and cs from
         /// lbp.lib, which pictureBox9_Click wrote just before the window opened.
         /// </summary>
-        private void OnFormBClosed1(object sender, EventArgs e)
+        private void OnBestPagesClosed(object sender, EventArgs e)
         {
             Form2 aaq;
             try
@@ -1729,7 +1729,7 @@ namespace Victory_WP
         /// Runs after the options window closes. flv == 1 asks for a restart, a page chosen there
         /// opens in the current tab, and the favourites are reloaded.
         /// </summary>
-        private void OnFormBClosedN(object sender, EventArgs e)
+        private void OnOptionsClosed(object sender, EventArgs e)
         {
             Form6 aaq = (Form6)sender;
             if (aaq.flv == 1)
@@ -1766,10 +1766,10 @@ namespace Victory_WP
         }
 
         /// <summary>
-        /// Adds and selects a tab, navigating it to page unless page is empty. Unlike open_go_tab,
-        /// a is set to the new index directly and flagOpen is not set.
+        /// Adds and selects a tab, navigating it to page unless page is empty. Unlike
+        /// OpenLinkInNewTab, a is set to the new index directly and flagOpen is not set.
         /// </summary>
-        private void fun_new_page(string page)
+        private void OpenNewTab(string page)
         {
             try
             {
@@ -1808,7 +1808,7 @@ namespace Victory_WP
                 tc[0].SelectedTab = tp[i];
                 tp[i].Controls.Add(wb[i]);
                 tp[i].Text = "New Page";
-                StringStrWeb();
+                UpdateTabCaptions();
                 wb[i].Dock = DockStyle.None;
                 wb[i].IsWebBrowserContextMenuEnabled = false;
                 string sss = System.Environment.OSVersion.VersionString;
@@ -1847,7 +1847,7 @@ namespace Victory_WP
 
         private void pictureBox7_Click(object sender, EventArgs e)
         {
-            fun_new_page("");
+            OpenNewTab("");
         }
         //Home
         private void pictureBox8_MouseMove(object sender, MouseEventArgs e)
@@ -1985,7 +1985,7 @@ namespace Victory_WP
                 namestr = wb[a].DocumentTitle.ToString();
                 urlstr = comboBox1.Text;
                 Form2 aaa = new Form2();
-                aaa.Closed += new EventHandler(OnFormBClosed1);
+                aaa.Closed += new EventHandler(OnBestPagesClosed);
                 aaa.ShowDialog(this);
             }
             catch { };
@@ -2249,8 +2249,8 @@ namespace Victory_WP
         }
 
         /// <summary>
-        /// Opens the download window with htmlstr cleared. findhtml and timer2_Tick instead fill it
-        /// with a URL and set yesdown.
+        /// Opens the download window with htmlstr cleared. OfferElementDownload and timer2_Tick
+        /// instead fill it with a URL and set yesdown.
         /// </summary>
         private void pictureBox13_Click(object sender, EventArgs e)
         {
@@ -2542,15 +2542,15 @@ namespace Victory_WP
         private void pictureBox15_Click(object sender, EventArgs e)
         {
             Form6 aff = new Form6();
-            aff.Closed += new EventHandler(OnFormBClosedN);
+            aff.Closed += new EventHandler(OnOptionsClosed);
             aff.ShowDialog();
         }
         #endregion
 
         /// <summary>
-        /// Polls every second (enabled in the designer) for the URL set by fun1, then opens the
-        /// download window for it, even if a later navigation has replaced nurl. Clearing znf
-        /// makes each URL fire once.
+        /// Polls every second (enabled in the designer) for the URL set by ProbeContentType, then
+        /// opens the download window for it, even if a later navigation has replaced nurl. Clearing
+        /// znf makes each URL fire once.
         /// </summary>
         private void timer2_Tick(object sender, EventArgs e)
         {
@@ -2663,7 +2663,7 @@ namespace Victory_WP
                 {
                     tpg = F3.go_page;
                     F3.go_page = "";
-                    fun_new_page(tpg);
+                    OpenNewTab(tpg);
                     this.Focus();
                 }
         }
