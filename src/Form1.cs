@@ -66,12 +66,12 @@ namespace Victory_WP
         #endregion
 
         /// <summary>
-        /// htmlstr holds a page URL going into OfferElementDownload and the resolved download URL
-        /// coming out. htmlstr2 holds the element's outer HTML.
+        /// downloadUrl holds a page URL going into OfferElementDownload and the resolved download
+        /// URL coming out. elementHtml holds the element's outer HTML.
         /// </summary>
-        public string htmlstr = "";
-        public string htmlstr2 = "";
-        public int yesdown = 0;
+        public string downloadUrl = "";
+        public string elementHtml = "";
+        public int offerDownload = 0;
 
         /// <summary>
         /// Setting the text attaches one tooltip to the child control under the mouse and removes
@@ -154,13 +154,13 @@ namespace Victory_WP
         public string urlstr = "";
 
         /// <summary>
-        /// nurl is the URL of the latest Navigating event. znf becomes the probed URL when it
-        /// answered with a non-text content type. nopen is an image link opened in a tab, and that
-        /// URL is not probed.
+        /// navigatingUrl is the URL of the latest Navigating event. probedUrl becomes the probed
+        /// URL when it answered with a non-text content type. openedImageUrl is an image link
+        /// opened in a tab, and that URL is not probed.
         /// </summary>
-        public string nurl = "";
-        public string znf = "";
-        public string nopen = "";
+        public string navigatingUrl = "";
+        public string probedUrl = "";
+        public string openedImageUrl = "";
 
         Form4 F4 = new Form4();
         
@@ -320,13 +320,13 @@ namespace Victory_WP
                     // Save image and save to favourites both extract the element's src or href and
                     // open the download window with it.
                     case WebBrowserAction.SaveImage:
-                        htmlstr = e.HtmlElement.Document.Url.ToString();
-                        htmlstr2 = e.HtmlElement.OuterHtml.ToString();
+                        downloadUrl = e.HtmlElement.Document.Url.ToString();
+                        elementHtml = e.HtmlElement.OuterHtml.ToString();
                         OfferElementDownload();
                         break;
                     case WebBrowserAction.SaveToFavorites:
-                        htmlstr = e.HtmlElement.Document.Url.ToString();
-                        htmlstr2 = e.HtmlElement.OuterHtml.ToString();
+                        downloadUrl = e.HtmlElement.Document.Url.ToString();
+                        elementHtml = e.HtmlElement.OuterHtml.ToString();
                         OfferElementDownload();
 
                         break;
@@ -334,14 +334,14 @@ namespace Victory_WP
                         OpenLinkInNewTab(1, e);
                         break;
                     case WebBrowserAction.OpenImageInNew:
-                        // The image's link is kept in nopen so ProbeContentType skips probing that
-                        // URL.
-                        nopen = e.GetDomAttribute<string>("href");                        
+                        // The image's link is kept in openedImageUrl so ProbeContentType skips
+                        // probing that URL.
+                        openedImageUrl = e.GetDomAttribute<string>("href");                        
                         OpenLinkInNewTab(0, e);
                         break;
 
                     case WebBrowserAction.OpenImageGoInNew:
-                        nopen = e.GetDomAttribute<string>("href"); 
+                        openedImageUrl = e.GetDomAttribute<string>("href"); 
                         OpenLinkInNewTab(1, e);
                         break;
 
@@ -447,8 +447,8 @@ namespace Victory_WP
         }
 
         /// <summary>
-        /// Pulls the first src or href value out of htmlstr2 and resolves it against the page URL
-        /// in htmlstr. It leaves the result in htmlstr and opens the download window.
+        /// Pulls the first src or href value out of elementHtml and resolves it against the page
+        /// URL in downloadUrl. It leaves the result in downloadUrl and opens the download window.
         /// </summary>
         private void OfferElementDownload()
         {         
@@ -456,7 +456,7 @@ namespace Victory_WP
             string curl = "";
             string _url = "";
             int NAfterSRC = 0;
-            for (int b = 0; b < htmlstr2.Length; b++)
+            for (int b = 0; b < elementHtml.Length; b++)
             {
                 try
                 {
@@ -465,12 +465,12 @@ namespace Victory_WP
                         // Once "src" is seen, b jumps 4 to the character after "src=", for example
                         // the opening quote in src="x.png"; for "href" the jump is 5. Quotes are
                         // never added, so quoted and bare values both work.
-                        if (htmlstr2[b] == 's' && htmlstr2[b + 1] == 'r' && htmlstr2[b + 2] == 'c')
+                        if (elementHtml[b] == 's' && elementHtml[b + 1] == 'r' && elementHtml[b + 2] == 'c')
                         {
                             NAfterSRC = 1;
                             b = b + 4;
                         }
-                        if (htmlstr2[b] == 'h' && htmlstr2[b + 1] == 'r' && htmlstr2[b + 2] == 'e' && htmlstr2[b + 3] == 'f')
+                        if (elementHtml[b] == 'h' && elementHtml[b + 1] == 'r' && elementHtml[b + 2] == 'e' && elementHtml[b + 3] == 'f')
                         {
                             NAfterSRC = 1;
                             b = b + 5;
@@ -486,18 +486,18 @@ namespace Victory_WP
                         {
                             // If "http" appears inside the value, whatever was collected before it
                             // is discarded, so the absolute part is kept.
-                            if (htmlstr2[b] == 'h' && htmlstr2[b + 1] == 't' && htmlstr2[b + 2] == 't' && htmlstr2[b + 3] == 'p')
+                            if (elementHtml[b] == 'h' && elementHtml[b + 1] == 't' && elementHtml[b + 2] == 't' && elementHtml[b + 3] == 'p')
                             {
                                 url = "";
                             }
                         }
                         catch { };
                         // The value ends at the first space or '>'.
-                        if (htmlstr2[b] != ' ' && (htmlstr2[b] != '>'))
+                        if (elementHtml[b] != ' ' && (elementHtml[b] != '>'))
                         {
-                            if (htmlstr2[b] != '"')
+                            if (elementHtml[b] != '"')
                             {
-                                url += htmlstr2[b];
+                                url += elementHtml[b];
                             }
                         }
                         else
@@ -516,30 +516,30 @@ namespace Victory_WP
             {
                 if (url.Length < 2 || url[1] != 'h')
                 {
-                    for (int b = 0; b < htmlstr.Length; b++)
+                    for (int b = 0; b < downloadUrl.Length; b++)
                     {
-                        if (htmlstr[b] == '/')
+                        if (downloadUrl[b] == '/')
                         {
                             _url += curl;
                             curl = "";
                         }
-                        curl += htmlstr[b];
+                        curl += downloadUrl[b];
                     }
                 }
             }
 
             if (_url != "")
             {
-                htmlstr = _url + "/" + url;
+                downloadUrl = _url + "/" + url;
             }
             else
             {
-                htmlstr = url;
+                downloadUrl = url;
             }
 
-            // htmlstr is left holding a URL and yesdown is set, as timer2_Tick also does before
-            // opening the download window.
-            yesdown = 1;
+            // downloadUrl is left holding a URL and offerDownload is set, as timer2_Tick also does
+            // before opening the download window.
+            offerDownload = 1;
             OpenForm4();
         }
 
@@ -983,7 +983,7 @@ namespace Victory_WP
         #endregion
 
         /// <summary>
-        /// Closes tab clickfc, the header under the mouse when the menu opened (set in WndProc),
+        /// Closes tab clickedTab, the header under the mouse when the menu opened (set in WndProc),
         /// which is not necessarily the selected tab. With i == 0 only one tab exists and nothing
         /// is closed.
         /// </summary>
@@ -1001,7 +1001,7 @@ namespace Victory_WP
                     return;
                 }
                 w[wi] = w[wi] - 1;
-                int q = clickfc;
+                int q = clickedTab;
                 //close
                 int n = 0;
                 // wb and tp are rebuilt without index q, going from i + 1 entries to i. Example:
@@ -1254,9 +1254,9 @@ namespace Victory_WP
         {
             try
             {
-                // ProbeContentType reads nurl when it runs, so a later Navigating may replace the
-                // URL before that.
-                nurl = e.Url.ToString();
+                // ProbeContentType reads navigatingUrl when it runs, so a later Navigating may
+                // replace the URL before that.
+                navigatingUrl = e.Url.ToString();
 
                 DateTime dt = DateTime.Now;
                 AsyncOperation operation = AsyncOperationManager.CreateOperation(dt.ToString());
@@ -1414,18 +1414,18 @@ namespace Victory_WP
         }
 
         /// <summary>
-        /// Runs off the UI thread, so it only sets the znf string and touches no controls. It makes
-        /// a full request for nurl and reads the Content-Type. Anything not starting with "text",
-        /// for example "application/zip", sets znf to the probed URL. Errors leave znf unchanged,
-        /// and the URL in nopen is not probed.
+        /// Runs off the UI thread, so it only sets the probedUrl string and touches no controls. It
+        /// makes a full request for navigatingUrl and reads the Content-Type. Anything not starting
+        /// with "text", for example "application/zip", sets probedUrl to the probed URL. Errors
+        /// leave probedUrl unchanged, and the URL in openedImageUrl is not probed.
         /// </summary>
         private void ProbeContentType(AsyncOperation operation)
         {
             try
             {
-                if (nopen != nurl)
+                if (openedImageUrl != navigatingUrl)
                 {
-                    HttpWebRequest req = (HttpWebRequest)WebRequest.Create(new Uri(nurl));
+                    HttpWebRequest req = (HttpWebRequest)WebRequest.Create(new Uri(navigatingUrl));
                     WebResponse rsp = req.GetResponse();
                     string contentType = rsp.ContentType;
                     rsp.Close();
@@ -1434,7 +1434,7 @@ namespace Victory_WP
                     }
                     else
                     {
-                        znf = req.RequestUri.ToString();
+                        probedUrl = req.RequestUri.ToString();
                     }
                 }
             }
@@ -2249,14 +2249,14 @@ namespace Victory_WP
         }
 
         /// <summary>
-        /// Opens the download window with htmlstr cleared. OfferElementDownload and timer2_Tick
-        /// instead fill it with a URL and set yesdown.
+        /// Opens the download window with downloadUrl cleared. OfferElementDownload and timer2_Tick
+        /// instead fill it with a URL and set offerDownload.
         /// </summary>
         private void pictureBox13_Click(object sender, EventArgs e)
         {
             try
             {
-                htmlstr = "";
+                downloadUrl = "";
                 OpenForm4();
             }
             catch
@@ -2549,16 +2549,16 @@ namespace Victory_WP
 
         /// <summary>
         /// Polls every second (enabled in the designer) for the URL set by ProbeContentType, then
-        /// opens the download window for it, even if a later navigation has replaced nurl. Clearing
-        /// znf makes each URL fire once.
+        /// opens the download window for it, even if a later navigation has replaced navigatingUrl.
+        /// Clearing probedUrl makes each URL fire once.
         /// </summary>
         private void timer2_Tick(object sender, EventArgs e)
         {
-            if (znf != "")
+            if (probedUrl != "")
             {
-                htmlstr = znf;
-                znf = "";
-                yesdown = 1;
+                downloadUrl = probedUrl;
+                probedUrl = "";
+                offerDownload = 1;
                 OpenForm4();
             }
         }
@@ -2593,7 +2593,7 @@ namespace Victory_WP
         }
 
         private string _ToolTipText;
-        private int clickfc;
+        private int clickedTab;
         /// <summary>
         /// Stops polling and replaces the closed, disposed Form3 so the mail button can show a
         /// fresh one.
@@ -2605,9 +2605,9 @@ namespace Victory_WP
             F3.FormClosed += new FormClosedEventHandler(F3Closed);
         }
         /// <summary>
-        /// Records in clickfc which tab header is under the mouse, so the tab context menu closes
-        /// the tab that was right-clicked rather than the selected one. The scan runs on every
-        /// WM_NOTIFY the form receives, and the last hit stays in clickfc until another
+        /// Records in clickedTab which tab header is under the mouse, so the tab context menu
+        /// closes the tab that was right-clicked rather than the selected one. The scan runs on
+        /// every WM_NOTIFY the form receives, and the last hit stays in clickedTab until another
         /// notification finds a tab.
         /// </summary>
         protected override void WndProc(ref Message m)
@@ -2642,8 +2642,8 @@ namespace Victory_WP
                             rc.bottom - rc.top);
                     if (winRect.Contains(screenCoord))
                     {
-                        // If no header contains the cursor, clickfc keeps its previous value.
-                        clickfc = ui;
+                        // If no header contains the cursor, clickedTab keeps its previous value.
+                        clickedTab = ui;
                         break;
                     }
                     myi++;

@@ -1082,15 +1082,15 @@ namespace Victory_WP
 
         private void Form4_Activated(object sender, EventArgs e)
         {
-            urlstr = ((Form1)this.Owner).htmlstr;
+            urlstr = ((Form1)this.Owner).downloadUrl;
 
             // The owner's flag is cleared before the dialog opens, so activation after the dialog
             // closes does not open it again.
-            if (((Form1)this.Owner).yesdown == 1)
+            if (((Form1)this.Owner).offerDownload == 1)
             {
                 try
                 {
-                    ((Form1)this.Owner).yesdown = 0;
+                    ((Form1)this.Owner).offerDownload = 0;
                     Form41 f41 = new Form41();
 
                     f41.FormClosed += new FormClosedEventHandler(OnNewDownloadClosed);
