@@ -100,16 +100,17 @@ namespace Victory_WP
         }
 
         /// <summary>
-        /// wb and tp are parallel arrays. wb[k] sits on tp[k], and both hold i + 1 entries, one per
-        /// open tab in tab order.
+        /// wb and tp are parallel arrays. wb[k] sits on tp[k], and both hold lastTab + 1 entries,
+        /// one per open tab in tab order.
         /// </summary>
         WebBrowser[] wb = new WebBrowser[1];
         /// <summary>
-        /// i is the index of the last tab (tab count minus one). a is the index of the tab the
-        /// toolbar acts on. f is added to the selected index in tabControl1_SelectedIndexChanged.
+        /// lastTab is the index of the last tab (tab count minus one). currentTab is the index of
+        /// the tab the toolbar acts on. f is added to the selected index in
+        /// tabControl1_SelectedIndexChanged.
         /// </summary>
-        private int i = 0;
-        private int a = 0;
+        private int lastTab = 0;
+        private int currentTab = 0;
         private int f = 0;
         /// <summary>
         /// tc[0] is tabControl1, assigned in Form1_Load.
@@ -187,22 +188,22 @@ namespace Victory_WP
         private void WebBrowser_NewWindow(object sender, CancelEventArgs e)
         {
             e.Cancel = true;
-            if (a < 0)
+            if (currentTab < 0)
             {
-                a = 0;
+                currentTab = 0;
             }
             if (((WebBrowser)sender).StatusText.StartsWith("http"))
             {
-                if (((WebBrowser)sender).StatusText != wb[a].Url.ToString())
+                if (((WebBrowser)sender).StatusText != wb[currentTab].Url.ToString())
                 {
-                    wb[a].Navigate(((WebBrowser)sender).StatusText);
+                    wb[currentTab].Navigate(((WebBrowser)sender).StatusText);
                 }
             }
             else
             {
-                if (((WebBrowser)sender).Url.ToString() != wb[a].Url.ToString())
+                if (((WebBrowser)sender).Url.ToString() != wb[currentTab].Url.ToString())
                 {
-                    wb[a].Navigate(((WebBrowser)sender).Url);
+                    wb[currentTab].Navigate(((WebBrowser)sender).Url);
                 }
             }
         }
@@ -360,88 +361,88 @@ namespace Victory_WP
         #endregion
 
         /// <summary>
-        /// Adds a tab for the link in e, and select == 1 also selects it. Example: i = 2 (three
-        /// tabs) becomes i = 3, with the new tab at index 3.
+        /// Adds a tab for the link in e, and select == 1 also selects it. Example: lastTab = 2
+        /// (three tabs) becomes lastTab = 3, with the new tab at index 3.
         /// </summary>
         private void OpenLinkInNewTab(int select,WebBrowserEventArgs e)
         {
             // flagOpen keeps the next Navigating from relabelling the current tab. mn = 0 keeps
             // the address bar unchanged while the new tab is added and selected.
             flagOpen = 1;
-            if (a < 0)
+            if (currentTab < 0)
             {
-                a = 0;
+                currentTab = 0;
             }
             mn = 0;
-            i++;
+            lastTab++;
             w[wi] = w[wi] + 1;
             // The arrays grow by one: old entries are copied to a temporary array and then into
             // the enlarged one.
-            WebBrowser[] wb1 = new WebBrowser[i];
-            for (int z = 0; z < i; z++)
+            WebBrowser[] wb1 = new WebBrowser[lastTab];
+            for (int z = 0; z < lastTab; z++)
             {
                 wb1[z] = wb[z];
             }
 
-            wb = new WebBrowser[i + 1];
-            for (int z = 0; z < i; z++)
+            wb = new WebBrowser[lastTab + 1];
+            for (int z = 0; z < lastTab; z++)
             {
                 wb[z] = wb1[z];
             }
-            wb[i] = CreateWebBrowser();
+            wb[lastTab] = CreateWebBrowser();
 
-            TabPage[] tp1 = new TabPage[i];
-            for (int z = 0; z < i; z++)
+            TabPage[] tp1 = new TabPage[lastTab];
+            for (int z = 0; z < lastTab; z++)
             {
                 tp1[z] = tp[z];
             }
-            tp = new TabPage[i + 1];
-            for (int z = 0; z < i; z++)
+            tp = new TabPage[lastTab + 1];
+            for (int z = 0; z < lastTab; z++)
             {
                 tp[z] = tp1[z];
             }
-            tp[i] = new TabPage();
-            tp[i].Name = "NEW" + i;
-            tc[0].TabPages.Add(tp[i]);
+            tp[lastTab] = new TabPage();
+            tp[lastTab].Name = "NEW" + lastTab;
+            tc[0].TabPages.Add(tp[lastTab]);
             if (select == 1)
             {
-                // Selecting the tab raises tabControl1_SelectedIndexChanged, which sets a to the
-                // new index.
-                tc[0].SelectedTab = tp[i];
+                // Selecting the tab raises tabControl1_SelectedIndexChanged, which sets currentTab
+                // to the new index.
+                tc[0].SelectedTab = tp[lastTab];
             }
-            tp[i].Controls.Add(wb[i]);
+            tp[lastTab].Controls.Add(wb[lastTab]);
             // "Loading" stays until WebBrowser_ProgressChanged puts the title in.
-            tp[i].Text = "Loading";
+            tp[lastTab].Text = "Loading";
             UpdateTabCaptions();
 
-            wb[i].Dock = DockStyle.None;
-            wb[i].IsWebBrowserContextMenuEnabled = false;
+            wb[lastTab].Dock = DockStyle.None;
+            wb[lastTab].IsWebBrowserContextMenuEnabled = false;
 
             string sss = System.Environment.OSVersion.VersionString;
             if (sss.StartsWith("Microsoft Windows NT 5"))
             {
-                wb[i].Width = FW - 12;//для 2000/XP
-                wb[i].Height = FH - 96; //для 2000/XP
+                wb[lastTab].Width = FW - 12;//для 2000/XP
+                wb[lastTab].Height = FH - 96; //для 2000/XP
             }
             else
             {
-                wb[i].Width = FW - 20;//для Vista
-                wb[i].Height = FH - 96; //для Vista
+                wb[lastTab].Width = FW - 20;//для Vista
+                wb[lastTab].Height = FH - 96; //для Vista
             }
-            wb[i].Top = 0;
-            wb[i].Left = 0;
+            wb[lastTab].Top = 0;
+            wb[lastTab].Left = 0;
 
-            wb[i].DocumentText = "";
-            wb[i].ScriptErrorsSuppressed = true;
-            wb[i].ScrollBarsEnabled = true;
-            wb[i].Navigate(e.GetDomAttribute<string>("href"));
+            wb[lastTab].DocumentText = "";
+            wb[lastTab].ScriptErrorsSuppressed = true;
+            wb[lastTab].ScrollBarsEnabled = true;
+            wb[lastTab].Navigate(e.GetDomAttribute<string>("href"));
            
-            wb[i].NewWindow += WebBrowser_NewWindow;
-            wb[i].Navigated += WebBrowser_Navigated;
-            wb[i].Navigating += WebBrowser_Navigating;
-            wb[i].ProgressChanged += WebBrowser_ProgressChanged;
+            wb[lastTab].NewWindow += WebBrowser_NewWindow;
+            wb[lastTab].Navigated += WebBrowser_Navigated;
+            wb[lastTab].Navigating += WebBrowser_Navigating;
+            wb[lastTab].ProgressChanged += WebBrowser_ProgressChanged;
             // Name is the tab index as text, which WebBrowser_ProgressChanged relies on.
-            wb[i].Name = Convert.ToString(i);
+            wb[lastTab].Name = Convert.ToString(lastTab);
 
             mn = 1;
         }
@@ -545,7 +546,7 @@ namespace Victory_WP
 
         /// <summary>
         /// Order matters here. The first browser must exist before the usage check, because Form7's
-        /// close handler navigates wb[a].
+        /// close handler navigates wb[currentTab].
         /// </summary>
         private void Form1_Load(object sender, EventArgs e)
         {
@@ -558,9 +559,9 @@ namespace Victory_WP
             try
             {
                 //Add Web Browser
-                wb[i] = CreateWebBrowser();
+                wb[lastTab] = CreateWebBrowser();
                 tp[0] = tabPage1;
-                tp[0].Controls.Add(wb[i]);
+                tp[0].Controls.Add(wb[lastTab]);
                 tc[0] = tabControl1;
                 tc[0].Top = 40;
                 tc[0].Left = 0;
@@ -568,18 +569,18 @@ namespace Victory_WP
                 tc[0].Height = FH;
                 
                 // Docking is switched off and the size is set by hand below.
-                wb[i].Dock = DockStyle.None;
-                wb[i].IsWebBrowserContextMenuEnabled = false;
-                wb[i].DocumentText = "";
-                wb[i].ScrollBarsEnabled = true;
+                wb[lastTab].Dock = DockStyle.None;
+                wb[lastTab].IsWebBrowserContextMenuEnabled = false;
+                wb[lastTab].DocumentText = "";
+                wb[lastTab].ScrollBarsEnabled = true;
                 w[wi] = 1;
-                a = 0;
-                wb[i].ScriptErrorsSuppressed = true;
-                wb[i].NewWindow += WebBrowser_NewWindow;
-                wb[i].Navigated += WebBrowser_Navigated;
-                wb[i].Navigating += WebBrowser_Navigating;
-                wb[i].ProgressChanged += WebBrowser_ProgressChanged;
-                wb[i].Name = Convert.ToString(i);
+                currentTab = 0;
+                wb[lastTab].ScriptErrorsSuppressed = true;
+                wb[lastTab].NewWindow += WebBrowser_NewWindow;
+                wb[lastTab].Navigated += WebBrowser_Navigated;
+                wb[lastTab].Navigating += WebBrowser_Navigating;
+                wb[lastTab].ProgressChanged += WebBrowser_ProgressChanged;
+                wb[lastTab].Name = Convert.ToString(lastTab);
                 tp[0].Text = "New Page";
                 UpdateTabCaptions();
                 // On Windows 2000/XP ("NT 5") the browser is made 8 pixels wider than on later
@@ -588,17 +589,17 @@ namespace Victory_WP
                 string sss = System.Environment.OSVersion.ToString();
                 if (sss.StartsWith("Microsoft Windows NT 5"))
                 {
-                    wb[i].Width = tc[0].Width - 6;//для 2000/XP
-                    wb[i].Height = FH - 96; //для 2000/XP
+                    wb[lastTab].Width = tc[0].Width - 6;//для 2000/XP
+                    wb[lastTab].Height = FH - 96; //для 2000/XP
                 }
                 else
                 {
-                    wb[i].Width = tc[0].Width - 14;//для Vista
-                    wb[i].Height = FH - 96; //для Vista
+                    wb[lastTab].Width = tc[0].Width - 14;//для Vista
+                    wb[lastTab].Height = FH - 96; //для Vista
                 }
 
-                wb[i].Top = 0;
-                wb[i].Left = 0;
+                wb[lastTab].Top = 0;
+                wb[lastTab].Left = 0;
                 // The home page is loaded one second later by timer3_Tick rather than here.
                 timer3.Enabled = true;//home page
             }
@@ -984,19 +985,19 @@ namespace Victory_WP
 
         /// <summary>
         /// Closes tab clickedTab, the header under the mouse when the menu opened (set in WndProc),
-        /// which is not necessarily the selected tab. With i == 0 only one tab exists and nothing
-        /// is closed.
+        /// which is not necessarily the selected tab. With lastTab == 0 only one tab exists and
+        /// nothing is closed.
         /// </summary>
         private void closeTabToolStripMenuItem_Click(object sender, EventArgs e)
         {
             try
             {
                 flagOpen = 1;
-                if (a < 0)
+                if (currentTab < 0)
                 {
-                    a = 0;
+                    currentTab = 0;
                 }
-                if (i == 0)
+                if (lastTab == 0)
                 {
                     return;
                 }
@@ -1004,12 +1005,12 @@ namespace Victory_WP
                 int q = clickedTab;
                 //close
                 int n = 0;
-                // wb and tp are rebuilt without index q, going from i + 1 entries to i. Example:
-                // tabs 0..3 (i = 3) and q = 1 give new arrays holding old 0, 2 and 3.
-                WebBrowser[] wb1 = new WebBrowser[i];
+                // wb and tp are rebuilt without index q, going from lastTab + 1 entries to lastTab.
+                // Example: tabs 0..3 (lastTab = 3) and q = 1 give arrays holding old 0, 2 and 3.
+                WebBrowser[] wb1 = new WebBrowser[lastTab];
 
                 n = 0;
-                for (int z = 0; z < i + 1; z++)
+                for (int z = 0; z < lastTab + 1; z++)
                 {
                     if (z != q)
                     {
@@ -1020,15 +1021,15 @@ namespace Victory_WP
                 // Replaces the closed tab's page with an empty document before its browser is
                 // dropped from wb.
                 wb[q].DocumentText = "";
-                wb = new WebBrowser[i];
-                for (int z = 0; z < i; z++)
+                wb = new WebBrowser[lastTab];
+                for (int z = 0; z < lastTab; z++)
                 {
                     wb[z] = wb1[z];
                 }
 
-                TabPage[] tp1 = new TabPage[i];
+                TabPage[] tp1 = new TabPage[lastTab];
                 n = 0;
-                for (int z = 0; z < i + 1; z++)
+                for (int z = 0; z < lastTab + 1; z++)
                 {
                     if (z != q)
                     {
@@ -1042,29 +1043,30 @@ namespace Victory_WP
                 // Disposing the page disposes its browser too, so the closed tab is freed and
                 // raises no more events under its old index.
                 tp[q].Dispose();
-                tp = new TabPage[i];
-                for (int z = 0; z < i; z++)
+                tp = new TabPage[lastTab];
+                for (int z = 0; z < lastTab; z++)
                 {
                     tp[z] = tp1[z];
                 }
-                i--;
-                // a follows the tab that stays current, so closing the current tab or one before
-                // it shifts a down by one. Example: a = 2 and q = 1 give a = 1, which is the same
-                // browser. Closing tab 0 while it is current leaves a at -1.
-                if (a == q)
+                lastTab--;
+                // currentTab follows the tab that stays current, so closing the current tab or one
+                // before it shifts currentTab down by one. Example: currentTab = 2 and q = 1 give
+                // currentTab = 1, which is the same browser. Closing tab 0 while it is current
+                // leaves currentTab at -1.
+                if (currentTab == q)
                 {
-                    a--;
+                    currentTab--;
                 }
                 else
                 {
-                    if (a > q)
+                    if (currentTab > q)
                     {
-                        a--;
+                        currentTab--;
                     }
                 }
                 // Browser names are renumbered to match their new positions, because
                 // WebBrowser_ProgressChanged parses Name as the index into tp.
-                for (int z = 0; z < i + 1; z++)
+                for (int z = 0; z < lastTab + 1; z++)
                 {
                     wb[z].Name = Convert.ToString(z);
                 }
@@ -1099,8 +1101,8 @@ namespace Victory_WP
                 {
                     str[z] = lll[z];
                 }                
-                str[cs] = wb[a].DocumentTitle.ToString();
-                str[cs+1] = wb[a].Url.ToString();
+                str[cs] = wb[currentTab].DocumentTitle.ToString();
+                str[cs+1] = wb[currentTab].Url.ToString();
                 cs = cs + 2;
             }
             catch
@@ -1120,7 +1122,7 @@ namespace Victory_WP
             string str1 = "";
             string str2="";
             int n = 0;
-            for (int q = 0; q < i + 1; q++)
+            for (int q = 0; q < lastTab + 1; q++)
             {
                 str1 = wb[q].DocumentTitle.ToString();
                 n = str1.Length;
@@ -1217,29 +1219,29 @@ namespace Victory_WP
                         }
                     }
 
-                if (a < 0)
+                if (currentTab < 0)
                 {
-                    a = 0;
+                    currentTab = 0;
                 }
                 // History skips about:blank and does not repeat a URL equal to the last added
                 // entry. Example: visits A, A, B, A give A, B, A. ks mirrors the item count.
-                if (wb[a].Url.ToString() != "about:blank")//пустая - не заносим
+                if (wb[currentTab].Url.ToString() != "about:blank")//пустая - не заносим
                 {
                     if (ks != 0)//ks=comboBox1.Items.Count
                     {
-                        if (wb[a].Url.ToString() != comboBox1.Items[ks - 1].ToString())//один и тот же - не заносим
+                        if (wb[currentTab].Url.ToString() != comboBox1.Items[ks - 1].ToString())//один и тот же - не заносим
                         {
-                            comboBox1.Items.Add(wb[a].Url.ToString());
+                            comboBox1.Items.Add(wb[currentTab].Url.ToString());
                             ks++;
                         }
                     }
                     else
                     {
-                        comboBox1.Items.Add(wb[a].Url.ToString());
+                        comboBox1.Items.Add(wb[currentTab].Url.ToString());
                         ks++;
                     }
                 }
-                comboBox1.Text = wb[a].Url.ToString();
+                comboBox1.Text = wb[currentTab].Url.ToString();
             }
             catch
             {
@@ -1264,9 +1266,9 @@ namespace Victory_WP
                 AsyncCallback callback = null;
                 probe.BeginInvoke(operation, callback, null);
 
-                if (a < 0)
+                if (currentTab < 0)
                 {
-                    a = 0;
+                    currentTab = 0;
                 }
                 // flagOpen skips exactly one "Loading" relabel after a tab is opened or closed.
                 // The relabelled tab is the sender's, whose Name is its index into tp, as in
@@ -1293,16 +1295,16 @@ namespace Victory_WP
         {
             try
             {
-                // a can be -1 after tab 0 was closed while current, so every handler clamps it to
-                // 0 before indexing wb.
-                if (a < 0)
+                // currentTab can be -1 after tab 0 was closed while current, so every handler
+                // clamps it to 0 before indexing wb.
+                if (currentTab < 0)
                 {
-                    a = 0;
+                    currentTab = 0;
                 }
                 // Navigates to the address bar text rather than refreshing, so edits in the bar
                 // take effect.
-                wb[a].Navigate(comboBox1.Text);
-                tp[a].Text = "Loading";
+                wb[currentTab].Navigate(comboBox1.Text);
+                tp[currentTab].Text = "Loading";
                 UpdateTabCaptions();
             }
             catch
@@ -1316,12 +1318,12 @@ namespace Victory_WP
         /// </summary>
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            a = tc[0].SelectedIndex + f;
+            currentTab = tc[0].SelectedIndex + f;
             if (mn == 1)
             {
                 try
                 {
-                    comboBox1.Text = wb[a].Url.ToString();
+                    comboBox1.Text = wb[currentTab].Url.ToString();
                 }
                 catch
                 {
@@ -1337,12 +1339,12 @@ namespace Victory_WP
                 // Enter navigates the current tab to the text as typed.
                 if (e.KeyCode == Keys.Return)
                 {
-                    if (a < 0)
+                    if (currentTab < 0)
                     {
-                        a = 0;
+                        currentTab = 0;
                     }
-                    wb[a].Navigate(comboBox1.Text);
-                    tp[a].Text = "Loading";
+                    wb[currentTab].Navigate(comboBox1.Text);
+                    tp[currentTab].Text = "Loading";
                     UpdateTabCaptions();
                 }
             }
@@ -1404,11 +1406,11 @@ namespace Victory_WP
         {
             try
             {
-                if (a < 0)
+                if (currentTab < 0)
                 {
-                    a = 0;
+                    currentTab = 0;
                 }
-                wb[a].Stop();
+                wb[currentTab].Stop();
             }
             catch { };
         }
@@ -1448,11 +1450,11 @@ namespace Victory_WP
         {
             try
             {
-                if (a < 0)
+                if (currentTab < 0)
                 {
-                    a = 0;
+                    currentTab = 0;
                 }
-                wb[a].GoBack();
+                wb[currentTab].GoBack();
             }
             catch
             {
@@ -1463,11 +1465,11 @@ namespace Victory_WP
         {
             try
             {
-                if (a < 0)
+                if (currentTab < 0)
                 {
-                    a = 0;
+                    currentTab = 0;
                 }
-                wb[a].GoForward();
+                wb[currentTab].GoForward();
             }
             catch
             { };
@@ -1589,11 +1591,11 @@ namespace Victory_WP
                 ttt.Close();
                 bbb.Close();
                 tc[0].Visible = false;
-                for (int q = 0; q < i + 1; q++)
+                for (int q = 0; q < lastTab + 1; q++)
                 {
                     tc[0].TabPages.Add(tp[q]);
                 }
-                for (int q = 0; q < i + 1; q++)
+                for (int q = 0; q < lastTab + 1; q++)
                 {
                     wb[q].DocumentText = "";
                 }
@@ -1663,14 +1665,14 @@ namespace Victory_WP
             Form2 aaq;
             try
             {
-                if (a < 0)
+                if (currentTab < 0)
                 {
-                    a = 0;
+                    currentTab = 0;
                 }
                 aaq = (Form2)sender;
-                if (aaq.dwstr != wb[a].Url.ToString() && (aaq.dwstr) !="")
+                if (aaq.dwstr != wb[currentTab].Url.ToString() && (aaq.dwstr) !="")
                 {
-                    wb[a].Navigate(aaq.dwstr);
+                    wb[currentTab].Navigate(aaq.dwstr);
                 }
                 //
                 FileStream fffb = new FileStream(Application.StartupPath + "\\lbp.lib", FileMode.Open);
@@ -1694,14 +1696,14 @@ namespace Victory_WP
             }
             catch
             {
-                if (a < 0)
+                if (currentTab < 0)
                 {
-                    a = 0;
+                    currentTab = 0;
                 }
                 aaq = (Form2)sender;
-                if (aaq.dwstr != wb[a].Url.ToString() && (aaq.dwstr) != "")
+                if (aaq.dwstr != wb[currentTab].Url.ToString() && (aaq.dwstr) != "")
                 {
-                    wb[a].Navigate(aaq.dwstr);
+                    wb[currentTab].Navigate(aaq.dwstr);
                 }
                 //
                 FileStream bbb = new FileStream(Application.StartupPath + "\\lbp.lib", FileMode.Create);
@@ -1736,13 +1738,13 @@ namespace Victory_WP
             {
                 MessageBox.Show("To apply the cahnges reboot the application", "!");
             }
-            if (a < 0)
+            if (currentTab < 0)
             {
-                a = 0;
+                currentTab = 0;
             }
             if (aaq.strz2 != "")
             {
-                wb[a].Navigate(aaq.strz2);
+                wb[currentTab].Navigate(aaq.strz2);
             }
             //lbp.lib refresh
             FileStream eee = new FileStream(Application.StartupPath + "\\lbp.lib", FileMode.Open);
@@ -1767,76 +1769,76 @@ namespace Victory_WP
 
         /// <summary>
         /// Adds and selects a tab, navigating it to page unless page is empty. Unlike
-        /// OpenLinkInNewTab, a is set to the new index directly and flagOpen is not set.
+        /// OpenLinkInNewTab, currentTab is set to the new index directly and flagOpen is not set.
         /// </summary>
         private void OpenNewTab(string page)
         {
             try
             {
-                if (a < 0)
+                if (currentTab < 0)
                 {
-                    a = 0;
+                    currentTab = 0;
                 }
                 mn = 0;
-                i++;
+                lastTab++;
                 w[wi] = w[wi] + 1;
-                WebBrowser[] wb1 = new WebBrowser[i];
-                for (int z = 0; z < i; z++)
+                WebBrowser[] wb1 = new WebBrowser[lastTab];
+                for (int z = 0; z < lastTab; z++)
                 {
                     wb1[z] = wb[z];
                 }
 
-                wb = new WebBrowser[i + 1];
-                for (int z = 0; z < i; z++)
+                wb = new WebBrowser[lastTab + 1];
+                for (int z = 0; z < lastTab; z++)
                 {
                     wb[z] = wb1[z];
                 }
-                wb[i] = CreateWebBrowser();
-                TabPage[] tp1 = new TabPage[i];
-                for (int z = 0; z < i; z++)
+                wb[lastTab] = CreateWebBrowser();
+                TabPage[] tp1 = new TabPage[lastTab];
+                for (int z = 0; z < lastTab; z++)
                 {
                     tp1[z] = tp[z];
                 }
-                tp = new TabPage[i + 1];
-                for (int z = 0; z < i; z++)
+                tp = new TabPage[lastTab + 1];
+                for (int z = 0; z < lastTab; z++)
                 {
                     tp[z] = tp1[z];
                 }
-                tp[i] = new TabPage();
-                tp[i].Name = "NEW" + i;
-                tc[0].TabPages.Add(tp[i]);
-                tc[0].SelectedTab = tp[i];
-                tp[i].Controls.Add(wb[i]);
-                tp[i].Text = "New Page";
+                tp[lastTab] = new TabPage();
+                tp[lastTab].Name = "NEW" + lastTab;
+                tc[0].TabPages.Add(tp[lastTab]);
+                tc[0].SelectedTab = tp[lastTab];
+                tp[lastTab].Controls.Add(wb[lastTab]);
+                tp[lastTab].Text = "New Page";
                 UpdateTabCaptions();
-                wb[i].Dock = DockStyle.None;
-                wb[i].IsWebBrowserContextMenuEnabled = false;
+                wb[lastTab].Dock = DockStyle.None;
+                wb[lastTab].IsWebBrowserContextMenuEnabled = false;
                 string sss = System.Environment.OSVersion.VersionString;
                 if (sss.StartsWith("Microsoft Windows NT 5"))
                 {
-                    wb[i].Width = FW - 12;//для 2000/XP
-                    wb[i].Height = FH - 96; //для 2000/XP
+                    wb[lastTab].Width = FW - 12;//для 2000/XP
+                    wb[lastTab].Height = FH - 96; //для 2000/XP
                 }
                 else
                 {
-                    wb[i].Width = FW - 20;//для Vista
-                    wb[i].Height = FH - 96; //для Vista
+                    wb[lastTab].Width = FW - 20;//для Vista
+                    wb[lastTab].Height = FH - 96; //для Vista
                 }
-                wb[i].Top = 0;
-                wb[i].Left = 0;
-                wb[i].DocumentText = "";
-                wb[i].ScriptErrorsSuppressed = true;
-                wb[i].ScrollBarsEnabled = true;
-                wb[i].NewWindow += WebBrowser_NewWindow;
-                wb[i].Navigated += WebBrowser_Navigated;
-                wb[i].Navigating += WebBrowser_Navigating;
-                wb[i].ProgressChanged += WebBrowser_ProgressChanged;
-                wb[i].Name = Convert.ToString(i);
+                wb[lastTab].Top = 0;
+                wb[lastTab].Left = 0;
+                wb[lastTab].DocumentText = "";
+                wb[lastTab].ScriptErrorsSuppressed = true;
+                wb[lastTab].ScrollBarsEnabled = true;
+                wb[lastTab].NewWindow += WebBrowser_NewWindow;
+                wb[lastTab].Navigated += WebBrowser_Navigated;
+                wb[lastTab].Navigating += WebBrowser_Navigating;
+                wb[lastTab].ProgressChanged += WebBrowser_ProgressChanged;
+                wb[lastTab].Name = Convert.ToString(lastTab);
                 if (page != "")
                 {
-                    wb[i].Navigate(page);
+                    wb[lastTab].Navigate(page);
                 }
-                a = i;
+                currentTab = lastTab;
                 mn = 1;
             }
             catch
@@ -1902,11 +1904,11 @@ namespace Victory_WP
         {
             try
             {
-                if (a < 0)
+                if (currentTab < 0)
                 {
-                    a = 0;
+                    currentTab = 0;
                 }
-                wb[a].GoHome();
+                wb[currentTab].GoHome();
             }
             catch
             { };
@@ -1970,9 +1972,9 @@ namespace Victory_WP
         {
             try
             {
-                if (a < 0)
+                if (currentTab < 0)
                 {
-                    a = 0;
+                    currentTab = 0;
                 }
                 FileStream bbb = new FileStream(Application.StartupPath + "\\lbp.lib", FileMode.Create);
                 StreamWriter ttt = new StreamWriter(bbb);
@@ -1982,7 +1984,7 @@ namespace Victory_WP
                 }
                 ttt.Close();
                 bbb.Close();
-                namestr = wb[a].DocumentTitle.ToString();
+                namestr = wb[currentTab].DocumentTitle.ToString();
                 urlstr = comboBox1.Text;
                 Form2 aaa = new Form2();
                 aaa.Closed += new EventHandler(OnBestPagesClosed);
@@ -2054,11 +2056,11 @@ namespace Victory_WP
             {
                 if (openFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    if (a < 0)
+                    if (currentTab < 0)
                     {
-                        a = 0;
+                        currentTab = 0;
                     }
-                    wb[a].Navigate(openFileDialog1.FileName);
+                    wb[currentTab].Navigate(openFileDialog1.FileName);
                 }
             }
             catch { };
@@ -2118,11 +2120,11 @@ namespace Victory_WP
         {
             try
             {
-                if (a < 0)
+                if (currentTab < 0)
                 {
-                    a = 0;
+                    currentTab = 0;
                 }
-                wb[a].Print();
+                wb[currentTab].Print();
             }
             catch
             { };
@@ -2448,7 +2450,7 @@ namespace Victory_WP
             // FileMode.Append creates the file when missing and keeps existing pairs.
             FileStream ffffffs = new FileStream(Application.StartupPath + "\\wl.lib", FileMode.Append);
             StreamWriter rrrrrrrs = new StreamWriter(ffffffs);
-            rrrrrrrs.WriteLine(wb[a].DocumentTitle.ToString());
+            rrrrrrrs.WriteLine(wb[currentTab].DocumentTitle.ToString());
             rrrrrrrs.WriteLine(ysf);
             rrrrrrrs.Close();
             ffffffs.Close();
@@ -2485,7 +2487,7 @@ namespace Victory_WP
 
             FileStream ffffffs = new FileStream(Application.StartupPath + "\\bl.lib", FileMode.Append);
             StreamWriter rrrrrrrs = new StreamWriter(ffffffs);
-            rrrrrrrs.WriteLine(wb[a].DocumentTitle.ToString());
+            rrrrrrrs.WriteLine(wb[currentTab].DocumentTitle.ToString());
             rrrrrrrs.WriteLine(ysf);
             rrrrrrrs.Close();
             ffffffs.Close();
@@ -2572,7 +2574,7 @@ namespace Victory_WP
             Form7 aff = (Form7)sender;
             if (aff.strz != "")
             {
-                wb[a].Navigate(aff.strz);
+                wb[currentTab].Navigate(aff.strz);
             }
         }
 
@@ -2615,9 +2617,9 @@ namespace Victory_WP
             int myi=0;
             if (m.Msg == (int)Messages.WM_NOTIFY)
             {
-                // Tab headers 0..i are checked in order. ui and myi move together, so the index
-                // sent with TCM_GETITEMRECT is the same index stored on a hit.
-                for (int ui = 0; ui <= i; ui++)
+                // Tab headers 0..lastTab are checked in order. ui and myi move together, so the
+                // index sent with TCM_GETITEMRECT is the same index stored on a hit.
+                for (int ui = 0; ui <= lastTab; ui++)
                 {
                     NMHDR nmhdr = (NMHDR)m.GetLParam(typeof(NMHDR));
                     RECT rc = new RECT();
@@ -2670,8 +2672,8 @@ namespace Victory_WP
 
         /// <summary>
         /// Disabled first so it fires only once, one second after load. If Internet Explorer's
-        /// "Start Page" is about:blank the tab stays blank; otherwise GoHome loads it in wb[i], the
-        /// last tab.
+        /// "Start Page" is about:blank the tab stays blank; otherwise GoHome loads it in
+        /// wb[lastTab], the last tab.
         /// </summary>
         private void timer3_Tick(object sender, EventArgs e)//home page
         {
@@ -2681,7 +2683,7 @@ namespace Victory_WP
             ccf.Close();
             if (tcv != "about:blank")
             {
-                wb[i].GoHome();
+                wb[lastTab].GoHome();
             }
         }
     }

@@ -123,7 +123,7 @@ namespace Victory_WP.Tests
                     Form1 form = Ui.Launch();
                     Ui.Go(form, a);
                     Ui.Click(form, "pictureBox7_Click");
-                    Assert.Equal(1, Ui.Get<int>(form, "a"));
+                    Assert.Equal(1, Ui.Get<int>(form, "currentTab"));
                     Ui.Go(form, b);
                     TabControl tabs = Ui.Get<TabControl>(form, "tabControl1");
                     ComboBox bar = Ui.Get<ComboBox>(form, "comboBox1");
@@ -137,7 +137,7 @@ namespace Victory_WP.Tests
                     Ui.Click(form, "closeTabToolStripMenuItem_Click");
                     Assert.True(closed.IsDisposed);
                     Assert.Equal(1, tabs.TabCount);
-                    Assert.Equal(0, Ui.Get<int>(form, "i"));
+                    Assert.Equal(0, Ui.Get<int>(form, "lastTab"));
                     Assert.Equal(b, Ui.Current(form).Url.ToString());
                     Assert.Equal("0", Ui.Current(form).Name);
                 });
@@ -158,7 +158,7 @@ namespace Victory_WP.Tests
                     Ui.Go(form, a);
                     Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = 0;
                     Ui.Click(form, "closeTabToolStripMenuItem_Click");
-                    Assert.Equal(-1, Ui.Get<int>(form, "a"));
+                    Assert.Equal(-1, Ui.Get<int>(form, "currentTab"));
 
                     // The link is pointed at, then double-clicked, as the pop-up's address is then known.
                     WebBrowser page = Ui.Current(form);
@@ -187,11 +187,11 @@ namespace Victory_WP.Tests
 
                     Act(first, link, WebBrowserAction.OpenInNew);
                     Ui.Until(() => Ui.Caption(form, 1) == "Page B________2");
-                    Assert.Equal(0, Ui.Get<int>(form, "a"));
+                    Assert.Equal(0, Ui.Get<int>(form, "currentTab"));
 
                     Act(first, link, WebBrowserAction.OpenGoInNew);
                     Ui.Until(() => Ui.Caption(form, 2) == "Page B________3");
-                    Assert.Equal(2, Ui.Get<int>(form, "a"));
+                    Assert.Equal(2, Ui.Get<int>(form, "currentTab"));
                     Assert.Equal(b, Ui.Current(form).Url.ToString());
                 });
             }

@@ -41,8 +41,8 @@ namespace Victory_WP.Tests
 
                     list.SelectedIndex = 1;
                     Ui.Press(mail, "button4");
-                    Ui.Until(() => Ui.Get<int>(form, "i") == 1 && Ui.Current(form).Url != null && Ui.Current(form).Url.ToString() == domain);
-                    Assert.Equal(1, Ui.Get<int>(form, "a"));
+                    Ui.Until(() => Ui.Get<int>(form, "lastTab") == 1 && Ui.Current(form).Url != null && Ui.Current(form).Url.ToString() == domain);
+                    Assert.Equal(1, Ui.Get<int>(form, "currentTab"));
 
                     list.SelectedIndex = 0;
                     Ui.When<Form31>(dialog => Assert.Equal("Home", Ui.Get<TextBox>(dialog, "textBox1").Text));

@@ -213,11 +213,12 @@ namespace Victory_WP.Tests
         }
 
         /// <summary>
-        /// The current tab's browser; a is -1 after the current first tab closed, as Form1 allows.
+        /// The current tab's browser; currentTab is -1 after the current first tab closed, as Form1
+        /// allows.
         /// </summary>
         public static WebBrowser Current(Form1 form)
         {
-            return Get<WebBrowser[]>(form, "wb")[Math.Max(Get<int>(form, "a"), 0)];
+            return Get<WebBrowser[]>(form, "wb")[Math.Max(Get<int>(form, "currentTab"), 0)];
         }
 
         public static string Caption(Form1 form, int tab)
