@@ -14,12 +14,12 @@ namespace Victory_WP
         private Button button3;
         private Button button4;
         /// <summary>
-        /// go_page is the mailbox's web page for Form1.timer1 to open. bufstr1 and bufstr2 are the
-        /// name and e-mail that Form31 starts from.
+        /// go_page is the mailbox's web page for Form1.timer1 to open. startName and startEmail are
+        /// the name and e-mail that Form31 starts from.
         /// </summary>
         public string go_page = "";
-        public string bufstr1 = "";
-        public string bufstr2 = "";
+        public string startName = "";
+        public string startEmail = "";
         /// <summary>
         /// ml.lib as pairs of lines, a name then its e-mail address. Pair k is listBox1's item k.
         /// </summary>
@@ -46,25 +46,25 @@ namespace Victory_WP
 
         /// <summary>
         /// Opens Form31 on the pair at index, or on empty boxes for a new one when index is -1. A
-        /// cancelled Form31 leaves bufstr12 "" and nothing changes.
+        /// cancelled Form31 leaves newName "" and nothing changes.
         /// </summary>
         private void funEdit(int index)
         {
-            this.bufstr1 = index < 0 ? "" : this.str[index * 2];
-            this.bufstr2 = index < 0 ? "" : this.str[index * 2 + 1];
+            this.startName = index < 0 ? "" : this.str[index * 2];
+            this.startEmail = index < 0 ? "" : this.str[index * 2 + 1];
             Form31 form31 = new Form31();
             form31.ShowDialog(this);
-            if (form31.bufstr12 == "")
+            if (form31.newName == "")
                 return;
             if (index < 0)
             {
-                this.str.Add(form31.bufstr12);
-                this.str.Add(form31.bufstr22);
+                this.str.Add(form31.newName);
+                this.str.Add(form31.newEmail);
             }
             else
             {
-                this.str[index * 2] = form31.bufstr12;
-                this.str[index * 2 + 1] = form31.bufstr22;
+                this.str[index * 2] = form31.newName;
+                this.str[index * 2 + 1] = form31.newEmail;
             }
             LibFile.Write("ml.lib", this.str);
             this.funList();

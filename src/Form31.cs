@@ -19,8 +19,8 @@ namespace Victory_WP
         /// Set only by pictureBox1. They stay "" if the dialog is closed by pictureBox2 or the
         /// window's close button.
         /// </summary>
-        public string bufstr12 = "";
-        public string bufstr22 = "";
+        public string newName = "";
+        public string newEmail = "";
         private IContainer components;
 
         public Form31()
@@ -35,8 +35,8 @@ namespace Victory_WP
             {
                 // The owner must be a Form3. Any exception here or in the file read is swallowed,
                 // so the form keeps its default position, and the file is closed.
-                this.textBox1.Text = ((Form3)this.Owner).bufstr1;
-                this.textBox2.Text = ((Form3)this.Owner).bufstr2;
+                this.textBox1.Text = ((Form3)this.Owner).startName;
+                this.textBox2.Text = ((Form3)this.Owner).startEmail;
                 fileStream = new FileStream(Application.StartupPath + "\\tf.lib", FileMode.Open);
                 StreamReader streamReader = new StreamReader(fileStream);
                 for (int index = 0; index < 10; ++index)
@@ -66,8 +66,8 @@ namespace Victory_WP
 
         private void pictureBox1_Click(object sender, EventArgs e)
         {
-            this.bufstr12 = this.textBox1.Text;
-            this.bufstr22 = this.textBox2.Text;
+            this.newName = this.textBox1.Text;
+            this.newEmail = this.textBox2.Text;
             this.Close();
         }
 
