@@ -106,12 +106,12 @@ namespace Victory_WP
         WebBrowser[] wb = new WebBrowser[1];
         /// <summary>
         /// lastTab is the index of the last tab (tab count minus one). currentTab is the index of
-        /// the tab the toolbar acts on. f is added to the selected index in
+        /// the tab the toolbar acts on. selectedIndexOffset is added to the selected index in
         /// tabControl1_SelectedIndexChanged.
         /// </summary>
         private int lastTab = 0;
         private int currentTab = 0;
-        private int f = 0;
+        private int selectedIndexOffset = 0;
         /// <summary>
         /// tc[0] is tabControl1, assigned in Form1_Load.
         /// </summary>
@@ -1318,7 +1318,7 @@ namespace Victory_WP
         /// </summary>
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            currentTab = tc[0].SelectedIndex + f;
+            currentTab = tc[0].SelectedIndex + selectedIndexOffset;
             if (mn == 1)
             {
                 try
@@ -1662,17 +1662,17 @@ namespace Victory_WP
         /// </summary>
         private void OnBestPagesClosed(object sender, EventArgs e)
         {
-            Form2 aaq;
+            Form2 pages;
             try
             {
                 if (currentTab < 0)
                 {
                     currentTab = 0;
                 }
-                aaq = (Form2)sender;
-                if (aaq.dwstr != wb[currentTab].Url.ToString() && (aaq.dwstr) !="")
+                pages = (Form2)sender;
+                if (pages.chosenUrl != wb[currentTab].Url.ToString() && (pages.chosenUrl) !="")
                 {
-                    wb[currentTab].Navigate(aaq.dwstr);
+                    wb[currentTab].Navigate(pages.chosenUrl);
                 }
                 //
                 FileStream fffb = new FileStream(Application.StartupPath + "\\lbp.lib", FileMode.Open);
@@ -1700,10 +1700,10 @@ namespace Victory_WP
                 {
                     currentTab = 0;
                 }
-                aaq = (Form2)sender;
-                if (aaq.dwstr != wb[currentTab].Url.ToString() && (aaq.dwstr) != "")
+                pages = (Form2)sender;
+                if (pages.chosenUrl != wb[currentTab].Url.ToString() && (pages.chosenUrl) != "")
                 {
-                    wb[currentTab].Navigate(aaq.dwstr);
+                    wb[currentTab].Navigate(pages.chosenUrl);
                 }
                 //
                 FileStream bbb = new FileStream(Application.StartupPath + "\\lbp.lib", FileMode.Create);
@@ -1733,8 +1733,8 @@ namespace Victory_WP
         /// </summary>
         private void OnOptionsClosed(object sender, EventArgs e)
         {
-            Form6 aaq = (Form6)sender;
-            if (aaq.flv == 1)
+            Form6 options = (Form6)sender;
+            if (options.saved == 1)
             {
                 MessageBox.Show("To apply the cahnges reboot the application", "!");
             }
@@ -1742,9 +1742,9 @@ namespace Victory_WP
             {
                 currentTab = 0;
             }
-            if (aaq.strz2 != "")
+            if (options.page != "")
             {
-                wb[currentTab].Navigate(aaq.strz2);
+                wb[currentTab].Navigate(options.page);
             }
             //lbp.lib refresh
             FileStream eee = new FileStream(Application.StartupPath + "\\lbp.lib", FileMode.Open);
@@ -2321,8 +2321,8 @@ namespace Victory_WP
         /// </summary>
         private void pictureBox14_Click(object sender, EventArgs e)
         {
-                Form5 aaf = new Form5();
-                aaf.ShowDialog();
+                Form5 lists = new Form5();
+                lists.ShowDialog();
                 try
                 {
                     bw = 0;
@@ -2543,9 +2543,9 @@ namespace Victory_WP
 
         private void pictureBox15_Click(object sender, EventArgs e)
         {
-            Form6 aff = new Form6();
-            aff.Closed += new EventHandler(OnOptionsClosed);
-            aff.ShowDialog();
+            Form6 options = new Form6();
+            options.Closed += new EventHandler(OnOptionsClosed);
+            options.ShowDialog();
         }
         #endregion
 
@@ -2660,12 +2660,12 @@ namespace Victory_WP
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
-            string tpg = "";
+            string page = "";
                 if (F3.go_page != "")
                 {
-                    tpg = F3.go_page;
+                    page = F3.go_page;
                     F3.go_page = "";
-                    OpenNewTab(tpg);
+                    OpenNewTab(page);
                     this.Focus();
                 }
         }

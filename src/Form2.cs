@@ -17,7 +17,7 @@ namespace Victory_WP
         /// Set by Go or a double-click to the chosen address. It stays "" when the window is closed
         /// otherwise.
         /// </summary>
-        public string dwstr = "";
+        public string chosenUrl = "";
         /// <summary>
         /// lbp.lib as pairs of lines, a title then its URL. Pair k is listBox1's item k.
         /// </summary>
@@ -90,7 +90,7 @@ namespace Victory_WP
         {
             if (this.listBox1.SelectedIndex < 0)
                 return;
-            this.dwstr = this.str[this.listBox1.SelectedIndex * 2 + 1];
+            this.chosenUrl = this.str[this.listBox1.SelectedIndex * 2 + 1];
             this.Close();
         }
 

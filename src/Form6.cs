@@ -13,11 +13,11 @@ namespace Victory_WP
         private Button button1;
         private Button button2;
         /// <summary>
-        /// flv is 1 once an option was saved, which applies at the next start. strz2 is the page
+        /// saved is 1 once an option was saved, which applies at the next start. page is the page
         /// chosen with Go.
         /// </summary>
-        public int flv = 0;
-        public string strz2 = "";
+        public int saved = 0;
+        public string page = "";
         private IContainer components = null;
 
         public Form6()
@@ -49,7 +49,7 @@ namespace Victory_WP
                 RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Internet Explorer\\Main");
                 key.SetValue("Start Page", this.textBox1.Text);
                 key.Close();
-                this.flv = 1;
+                this.saved = 1;
             }
             catch
             {
@@ -58,7 +58,7 @@ namespace Victory_WP
 
         private void button2_Click(object sender, EventArgs e)
         {
-            this.strz2 = this.textBox1.Text;
+            this.page = this.textBox1.Text;
             this.Close();
         }
 
