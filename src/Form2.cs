@@ -21,7 +21,7 @@ namespace Victory_WP
         /// <summary>
         /// lbp.lib as pairs of lines, a title then its URL. Pair k is listBox1's item k.
         /// </summary>
-        private List<string> str = new List<string>();
+        private List<string> pages = new List<string>();
         private IContainer components = null;
 
         public Form2()
@@ -31,34 +31,34 @@ namespace Victory_WP
 
         private void Form2_Load(object sender, EventArgs e)
         {
-            this.str = LibFile.Read("lbp.lib") ?? new List<string>();
-            this.funList();
+            this.pages = LibFile.Read("lbp.lib") ?? new List<string>();
+            this.ShowPages();
         }
 
         /// <summary>
         /// Shows the titles. A last line with no URL after it is not shown.
         /// </summary>
-        private void funList()
+        private void ShowPages()
         {
             this.listBox1.Items.Clear();
-            for (int index = 0; index + 1 < this.str.Count; index += 2)
-                this.listBox1.Items.Add(this.str[index]);
+            for (int index = 0; index + 1 < this.pages.Count; index += 2)
+                this.listBox1.Items.Add(this.pages[index]);
             this.textBox1.Text = "";
         }
 
         /// <summary>
         /// Every change is written to lbp.lib at once, which Form1 reads back after closing.
         /// </summary>
-        private void funSave()
+        private void SavePages()
         {
-            LibFile.Write("lbp.lib", this.str);
-            this.funList();
+            LibFile.Write("lbp.lib", this.pages);
+            this.ShowPages();
         }
 
         private void listBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (this.listBox1.SelectedIndex >= 0)
-                this.textBox1.Text = this.str[this.listBox1.SelectedIndex * 2 + 1];
+                this.textBox1.Text = this.pages[this.listBox1.SelectedIndex * 2 + 1];
         }
 
         private void button1_Click(object sender, EventArgs e)
@@ -69,9 +69,9 @@ namespace Victory_WP
                 Form1 owner = (Form1)this.Owner;
                 if (owner.urlstr == "")
                     return;
-                this.str.Add(owner.namestr);
-                this.str.Add(owner.urlstr);
-                this.funSave();
+                this.pages.Add(owner.namestr);
+                this.pages.Add(owner.urlstr);
+                this.SavePages();
             }
             catch
             {
@@ -82,15 +82,15 @@ namespace Victory_WP
         {
             if (this.listBox1.SelectedIndex < 0)
                 return;
-            this.str.RemoveRange(this.listBox1.SelectedIndex * 2, 2);
-            this.funSave();
+            this.pages.RemoveRange(this.listBox1.SelectedIndex * 2, 2);
+            this.SavePages();
         }
 
         private void button3_Click(object sender, EventArgs e)
         {
             if (this.listBox1.SelectedIndex < 0)
                 return;
-            this.chosenUrl = this.str[this.listBox1.SelectedIndex * 2 + 1];
+            this.chosenUrl = this.pages[this.listBox1.SelectedIndex * 2 + 1];
             this.Close();
         }
 

@@ -23,7 +23,7 @@ namespace Victory_WP
         /// <summary>
         /// ml.lib as pairs of lines, a name then its e-mail address. Pair k is listBox1's item k.
         /// </summary>
-        private List<string> str = new List<string>();
+        private List<string> mailboxes = new List<string>();
         private IContainer components = null;
 
         public Form3()
@@ -33,61 +33,61 @@ namespace Victory_WP
 
         private void Form3_Load(object sender, EventArgs e)
         {
-            this.str = LibFile.Read("ml.lib") ?? new List<string>();
-            this.funList();
+            this.mailboxes = LibFile.Read("ml.lib") ?? new List<string>();
+            this.ShowMailboxes();
         }
 
-        private void funList()
+        private void ShowMailboxes()
         {
             this.listBox1.Items.Clear();
-            for (int index = 0; index + 1 < this.str.Count; index += 2)
-                this.listBox1.Items.Add(this.str[index] + " <" + this.str[index + 1] + ">");
+            for (int index = 0; index + 1 < this.mailboxes.Count; index += 2)
+                this.listBox1.Items.Add(this.mailboxes[index] + " <" + this.mailboxes[index + 1] + ">");
         }
 
         /// <summary>
         /// Opens Form31 on the pair at index, or on empty boxes for a new one when index is -1. A
         /// cancelled Form31 leaves newName "" and nothing changes.
         /// </summary>
-        private void funEdit(int index)
+        private void EditMailbox(int index)
         {
-            this.startName = index < 0 ? "" : this.str[index * 2];
-            this.startEmail = index < 0 ? "" : this.str[index * 2 + 1];
+            this.startName = index < 0 ? "" : this.mailboxes[index * 2];
+            this.startEmail = index < 0 ? "" : this.mailboxes[index * 2 + 1];
             Form31 form31 = new Form31();
             form31.ShowDialog(this);
             if (form31.newName == "")
                 return;
             if (index < 0)
             {
-                this.str.Add(form31.newName);
-                this.str.Add(form31.newEmail);
+                this.mailboxes.Add(form31.newName);
+                this.mailboxes.Add(form31.newEmail);
             }
             else
             {
-                this.str[index * 2] = form31.newName;
-                this.str[index * 2 + 1] = form31.newEmail;
+                this.mailboxes[index * 2] = form31.newName;
+                this.mailboxes[index * 2 + 1] = form31.newEmail;
             }
-            LibFile.Write("ml.lib", this.str);
-            this.funList();
+            LibFile.Write("ml.lib", this.mailboxes);
+            this.ShowMailboxes();
         }
 
         private void button1_Click(object sender, EventArgs e)
         {
-            this.funEdit(-1);
+            this.EditMailbox(-1);
         }
 
         private void button2_Click(object sender, EventArgs e)
         {
             if (this.listBox1.SelectedIndex >= 0)
-                this.funEdit(this.listBox1.SelectedIndex);
+                this.EditMailbox(this.listBox1.SelectedIndex);
         }
 
         private void button3_Click(object sender, EventArgs e)
         {
             if (this.listBox1.SelectedIndex < 0)
                 return;
-            this.str.RemoveRange(this.listBox1.SelectedIndex * 2, 2);
-            LibFile.Write("ml.lib", this.str);
-            this.funList();
+            this.mailboxes.RemoveRange(this.listBox1.SelectedIndex * 2, 2);
+            LibFile.Write("ml.lib", this.mailboxes);
+            this.ShowMailboxes();
         }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace Victory_WP
         {
             if (this.listBox1.SelectedIndex < 0)
                 return;
-            string address = this.str[this.listBox1.SelectedIndex * 2 + 1];
+            string address = this.mailboxes[this.listBox1.SelectedIndex * 2 + 1];
             int at = address.IndexOf('@');
             if (at >= 0)
                 this.go_page = "http://" + address.Substring(at + 1);

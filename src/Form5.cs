@@ -21,8 +21,8 @@ namespace Victory_WP
         /// wl.lib and bl.lib as pairs of lines, a page title then its host, as the tab menu of
         /// Form1 appends them. Pair k is item k of listBox1 or listBox2.
         /// </summary>
-        private List<string> wl = new List<string>();
-        private List<string> bl = new List<string>();
+        private List<string> whiteList = new List<string>();
+        private List<string> blackList = new List<string>();
         private IContainer components = null;
 
         public Form5()
@@ -36,43 +36,43 @@ namespace Victory_WP
         /// </summary>
         private void Form5_Load(object sender, EventArgs e)
         {
-            List<string> value = LibFile.Read("tf.lib");
+            List<string> settings = LibFile.Read("tf.lib");
             this.radioButton1.Checked = true;
-            if (value != null && value.Count > 20 && value[19] == "1")
+            if (settings != null && settings.Count > 20 && settings[19] == "1")
             {
-                this.radioButton2.Checked = value[20] == "1";
-                this.radioButton3.Checked = value[20] == "2";
+                this.radioButton2.Checked = settings[20] == "1";
+                this.radioButton3.Checked = settings[20] == "2";
             }
-            this.wl = LibFile.Read("wl.lib") ?? new List<string>();
-            this.bl = LibFile.Read("bl.lib") ?? new List<string>();
-            this.funList(this.listBox1, this.wl);
-            this.funList(this.listBox2, this.bl);
+            this.whiteList = LibFile.Read("wl.lib") ?? new List<string>();
+            this.blackList = LibFile.Read("bl.lib") ?? new List<string>();
+            this.ShowHosts(this.listBox1, this.whiteList);
+            this.ShowHosts(this.listBox2, this.blackList);
         }
 
-        private void funList(ListBox listBox, List<string> str)
+        private void ShowHosts(ListBox listBox, List<string> lines)
         {
             listBox.Items.Clear();
-            for (int index = 0; index + 1 < str.Count; index += 2)
-                listBox.Items.Add(str[index + 1] + " - " + str[index]);
+            for (int index = 0; index + 1 < lines.Count; index += 2)
+                listBox.Items.Add(lines[index + 1] + " - " + lines[index]);
         }
 
-        private void funDelete(ListBox listBox, List<string> str, string name)
+        private void DeleteHost(ListBox listBox, List<string> lines, string name)
         {
             if (listBox.SelectedIndex < 0)
                 return;
-            str.RemoveRange(listBox.SelectedIndex * 2, 2);
-            LibFile.Write(name, str);
-            this.funList(listBox, str);
+            lines.RemoveRange(listBox.SelectedIndex * 2, 2);
+            LibFile.Write(name, lines);
+            this.ShowHosts(listBox, lines);
         }
 
         private void button1_Click(object sender, EventArgs e)
         {
-            this.funDelete(this.listBox1, this.wl, "wl.lib");
+            this.DeleteHost(this.listBox1, this.whiteList, "wl.lib");
         }
 
         private void button2_Click(object sender, EventArgs e)
         {
-            this.funDelete(this.listBox2, this.bl, "bl.lib");
+            this.DeleteHost(this.listBox2, this.blackList, "bl.lib");
         }
 
         /// <summary>
@@ -81,18 +81,18 @@ namespace Victory_WP
         /// </summary>
         private void Form5_FormClosed(object sender, FormClosedEventArgs e)
         {
-            List<string> value = LibFile.Read("tf.lib");
-            if (value == null)
+            List<string> settings = LibFile.Read("tf.lib");
+            if (settings == null)
             {
-                value = new List<string>();
+                settings = new List<string>();
                 for (int index = 0; index < 32; ++index)
-                    value.Add("0");
+                    settings.Add("0");
             }
-            while (value.Count < 32)
-                value.Add("");
-            value[19] = this.radioButton1.Checked ? "0" : "1";
-            value[20] = this.radioButton2.Checked ? "1" : (this.radioButton3.Checked ? "2" : "0");
-            LibFile.Write("tf.lib", value.GetRange(0, 32));
+            while (settings.Count < 32)
+                settings.Add("");
+            settings[19] = this.radioButton1.Checked ? "0" : "1";
+            settings[20] = this.radioButton2.Checked ? "1" : (this.radioButton3.Checked ? "2" : "0");
+            LibFile.Write("tf.lib", settings.GetRange(0, 32));
         }
 
         protected override void Dispose(bool disposing)
