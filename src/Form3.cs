@@ -153,11 +153,11 @@ namespace Victory_WP
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.FromArgb(122, 150, 223);
             this.ClientSize = new Size(409, 184);
-            this.Controls.Add((Control)this.button4);
-            this.Controls.Add((Control)this.button3);
-            this.Controls.Add((Control)this.button2);
-            this.Controls.Add((Control)this.button1);
-            this.Controls.Add((Control)this.listBox1);
+            this.Controls.Add(this.button4);
+            this.Controls.Add(this.button3);
+            this.Controls.Add(this.button2);
+            this.Controls.Add(this.button1);
+            this.Controls.Add(this.listBox1);
             this.MaximizeBox = false;
             this.Name = "Form3";
             this.Text = "E-mail";

@@ -102,10 +102,10 @@ namespace Victory_WP
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.FromArgb(122, 150, 223);
             this.ClientSize = new Size(324, 86);
-            this.Controls.Add((Control)this.button2);
-            this.Controls.Add((Control)this.button1);
-            this.Controls.Add((Control)this.textBox1);
-            this.Controls.Add((Control)this.label1);
+            this.Controls.Add(this.button2);
+            this.Controls.Add(this.button1);
+            this.Controls.Add(this.textBox1);
+            this.Controls.Add(this.label1);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "Form6";
