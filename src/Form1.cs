@@ -1728,7 +1728,7 @@ namespace Victory_WP
         }
 
         /// <summary>
-        /// Runs after the options window closes. flv == 1 asks for a restart, a page chosen there
+        /// Runs after the options window closes. saved == 1 asks for a restart, a page chosen there
         /// opens in the current tab, and the favourites are reloaded.
         /// </summary>
         private void OnOptionsClosed(object sender, EventArgs e)
